@@ -1,0 +1,12 @@
+using UnityEngine;
+
+namespace Com.Google.Android.Gms.Common.Api
+{
+	/// <summary>
+	/// Callback type; R is restricted to Result types.
+	/// </summary>
+	public interface ResultCallback<R> where R : Result
+	{
+		void onResult(R arg_Result_1);
+	}
+}

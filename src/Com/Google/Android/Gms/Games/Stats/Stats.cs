@@ -1,0 +1,14 @@
+using UnityEngine;
+
+namespace Com.Google.Android.Gms.Games.Stats
+{
+	public interface Stats
+	{
+		/// <summary>
+		/// The bool argument is passed through to the stats load request.
+		/// </summary>
+		Com.Google.Android.Gms.Common.Api.PendingResult<Stats_LoadPlayerStatsResultObject> loadPlayerStats(Com.Google.Android.Gms.Common.Api.GoogleApiClient
+			arg_GoogleApiClient_1, bool
+			arg_bool_2);
+	}
+}

@@ -1,0 +1,11 @@
+namespace GooglePlayGames.BasicApi.Events
+{
+	/// <summary>
+	/// Whether an event is shown to the player.
+	/// </summary>
+	public enum EventVisibility
+	{
+		Hidden = 1,
+		Revealed = 2
+	}
+}

@@ -1,0 +1,21 @@
+namespace GooglePlayGames.BasicApi
+{
+	/// <summary>
+	/// Where a leaderboard page starts: the top scores or around the player.
+	/// </summary>
+	public enum LeaderboardStart
+	{
+		TopScores = 1,
+
+
+
+
+
+        PlayerCentered = 2,
+
+
+
+
+
+	}
+}
