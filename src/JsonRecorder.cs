@@ -15,7 +15,7 @@ using UnityEngine.Networking;
 /// Records five transforms (rider, both wheels, both forks) on a fixed timer, then posts the
 /// samples and trick events as one JSON array.
 /// </summary>
-public class Recorder : MonoBehaviour {
+public class JsonRecorder : MonoBehaviour {
 
 	private float timeTorecord;
 	private int traverseTolist;

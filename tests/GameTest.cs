@@ -1,0 +1,48 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Each test starts from a fresh engine, the game's statics as they were at launch, and the
+/// example's build list; it fails if a script threw.
+/// </summary>
+public abstract class GameTest : IDisposable
+{
+	static readonly List<KeyValuePair<FieldInfo, object>> launch = typeof(MainmenuManager).Assembly.GetTypes()
+		.Concat(typeof(Host).Assembly.GetTypes())
+		.Where(t => !t.IsGenericTypeDefinition)
+		.SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+		.Where(f => !f.IsLiteral && !f.IsInitOnly)
+		.Select(f => new KeyValuePair<FieldInfo, object>(f, Copy(f.GetValue(null))))
+		.ToList();
+
+	static object Copy(object value)
+	{
+		if (value is Array a) return a.Clone();
+		if (value is IList list && value.GetType().IsGenericType)
+		{
+			IList copy = (IList)Activator.CreateInstance(value.GetType());
+			foreach (object item in list) copy.Add(item);
+			return copy;
+		}
+		return value;
+	}
+
+	protected GameTest()
+	{
+		Host.Reset();
+		foreach (KeyValuePair<FieldInfo, object> f in launch) f.Key.SetValue(null, Copy(f.Value));
+		Scenes.Register();
+	}
+
+	public virtual void Dispose()
+	{
+		Assert.Empty(Host.Errors);
+	}
+}
