@@ -1,5 +1,6 @@
 // The host's part: how each scene's objects are made, with the inspector values a scene would hold
 // (as few as the scripts look up), and the game's real classes added to them.
+using StandIns;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -13,9 +14,17 @@ public static class Scenes
 		Host.Scene("CutScene", CutScene);
 	}
 
-	/// <summary>The first scene: the notification panel, kept across scenes.</summary>
+	/// <summary>Points the game's server address and the recorder's test server at the stand-in.</summary>
+	public static void PointAt(GameServer server)
+	{
+		Host.UrlMap["https://game-server.example/"] = server.BaseUrl;
+		Host.UrlMap["http://192.168.1.10:8081/"] = server.RecordUrl;
+	}
+
+	/// <summary>The first scene: sign-in, and the notification panel kept across scenes.</summary>
 	public static void Start()
 	{
+		Host.Obj("WebServices").AddComponent<WebServices>().loading = Host.Obj("Loading");
 		GameObject notification = Host.Obj("Notification");
 		notification.AddComponent<CheckNotification>();
 		GameObject panel = Host.Obj("NotificationPanel", notification, active: false);

@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using StandIns;
 using UnityEngine;
 using Xunit;
 
@@ -41,8 +42,29 @@ public abstract class GameTest : IDisposable
 		Scenes.Register();
 	}
 
+	GameServer server;
+
+	/// <summary>Starts the server stand-in and points the game's addresses at it.</summary>
+	protected GameServer Server()
+	{
+		server?.Dispose();
+		server = new GameServer();
+		Scenes.PointAt(server);
+		return server;
+	}
+
+	/// <summary>Opens the first scene and signs in through the server stand-in.</summary>
+	protected GameServer SignedIn()
+	{
+		GameServer started = Server();
+		Host.Open("Start");
+		Host.Frames(2);
+		return started;
+	}
+
 	public virtual void Dispose()
 	{
+		server?.Dispose();
 		Assert.Empty(Host.Errors);
 	}
 }
