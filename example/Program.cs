@@ -2,6 +2,7 @@
 // prints what the player would see. Exits non-zero only if something threw.
 using System;
 using System.Linq;
+using System.Threading;
 using StandIns;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -17,6 +18,7 @@ public static class Program
 			Scenes.PointAt(server);
 			SignIn();
 			Notification();
+			Garage();
 			CutScene();
 		}
 		Console.WriteLine(Host.Errors.Count == 0 ? "done" : Host.Errors.Count + " script error(s)");
@@ -68,5 +70,94 @@ public static class Program
 		GameObject.Find("CutScene").GetComponent<CutSceneManager>().CutSceneOver();
 		Host.Frame();
 		Say("cut scene", "over: storyStart " + MainmenuManager.storyStart + ", scene now " + Host.ActiveScene);
+	}
+
+	static string Active(GameObject group) { return group.GetComponentsInChildren<Transform>().Skip(1).First().name; }
+
+	static void ShowBike(GarageController garage)
+	{
+		int type = garage.bikeObj.bikeTypeNo;
+		Say("garage", "bike #" + garage.bikeNoText.text + ", model " + Scenes.BikeTypes[type] + " (models shown: "
+			+ string.Join(", ", garage.bikeList.Where(b => b.activeSelf).Select(b => b.name)) + "): health " + garage.bikeHealth.text
+			+ ", speed " + garage.bikeSpeed.text + ", aesthetic " + garage.bikeAsthetic.text);
+		GameObject model = garage.bikeList[type];
+		Say("garage", "  parts: " + string.Join(", ", new[] { "Cages", "Exhaust", "Subcages", "12sbar", "Frames" }
+			.Select(g => Active(garage.getChildGameObject(model, g)))) + "; frame colour " + garage.getChildGameObject(model, "Body_mesh")
+			.GetComponent<Renderer>().sharedMaterials[type == 2 ? 5 : 7].color);
+	}
+
+	static void Preview(GarageController garage, string what)
+	{
+		Say("garage", "preview " + what + ": price " + garage.priceText.text + ", caption " + garage.installButtonText.text
+			+ ", purchase bar " + (garage.purchaseBar.activeSelf ? "shown" : "hidden"));
+	}
+
+	static void Install(GarageController garage)
+	{
+		garage.InsallButton();
+		Say("garage", "install pressed: caption " + garage.installButtonText.text + (CheckNotification.notiMsg != "" ? ", notice \"" + CheckNotification.notiMsg + "\"" : ""));
+		CheckNotification.notiMsg = "";
+		if (garage.installButtonText.text != "ACCEPT INSTALL") return;
+		garage.InsallButton();
+		garage.ToMainMenu();
+		Say("garage", "sent to the server; leaving now: \"" + CheckNotification.notiMsg + "\"");
+		CheckNotification.notiMsg = "";
+		Host.Frame();
+		Say("garage", "server replied: caption " + garage.installButtonText.text + ", price " + garage.priceText.text + ", cash " + garage.cashText.text);
+	}
+
+	static void Garage()
+	{
+		Load("Garage");
+		GarageController garage = GameObject.Find("GarageController").GetComponent<GarageController>();
+		Say("garage", "cash " + garage.cashText.text + ", coupons " + garage.couponText.text + ", unlocked buttons: "
+			+ string.Join(", ", garage.upDown.GetComponentsInChildren<Button>(true).Where(b => b.interactable).Select(b => b.name)));
+		ShowBike(garage);
+
+		garage.ExtraSelect();
+		garage.ExtraPartsSelect(0);
+		garage.changeCage(1);
+		Preview(garage, "cage 1 (Cage_1 shown: " + garage.getChildGameObject(garage.bikeList[0], "Cage_1").activeSelf + ")");
+		Install(garage);
+		Say("garage", "bike #1 cage now " + garage.bikeObj.cageNo + " (in the owned list: " + MainmenuManager.bikePurchaseList[0].cageNo + ")");
+
+		garage.PaintSelect();
+		garage.PaintPartsSelect(0);
+		garage.ColorPicker(new Color(0, 0.4f, 1));
+		Preview(garage, "frame paint");
+		Install(garage);
+		Say("garage", "bike #1 frame colour now " + garage.bikeObj.frameClr);
+
+		garage.EngineSelect();
+		garage.EnginPartsSelect(1);
+		garage.AirIntakeSelect(4);
+		Preview(garage, "air intake 4 (turbo)");
+		Install(garage);
+
+		garage.BikeSelect();
+		garage.BikeSelectNext();
+		ShowBike(garage);
+		garage.BikeSelectNext();
+		ShowBike(garage);
+		garage.BikeSelectNext();
+		Say("garage", "next at the last bike: still bike #" + garage.bikeNoText.text);
+		Say("garage", "service light on: " + garage.servicenow.enabled);
+		garage.Service(2);
+		for (string shown = ""; garage.serviceTimertext.gameObject.activeSelf || shown == ""; Thread.Sleep(100))
+		{
+			Host.Frame();
+			if (garage.serviceTimertext.text != shown && garage.serviceTimertext.gameObject.activeSelf)
+				Say("garage", "service: " + (shown = garage.serviceTimertext.text) + " left");
+		}
+		Say("garage", "serviced: wear " + garage.bikeObj.bikeHealth + ", health " + garage.bikeHealth.text);
+
+		garage.BuyCoinButton();
+		Say("garage", "coin panel open: " + garage.buyCoinPanel.activeSelf);
+		Host.Press(KeyCode.Escape);
+		Host.Frame();
+		Say("garage", "Escape: coin panel open " + garage.buyCoinPanel.activeSelf + ", cash " + garage.cashText.text);
+		garage.ToMainMenu();
+		Host.Frame();
+		Say("garage", "left for " + Host.ActiveScene + " with bike #" + LoderClass.bikeObj.bikeNo + " (storyModeBike " + PlayerPrefs.GetInt("storyModeBike") + ")");
 	}
 }

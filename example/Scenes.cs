@@ -1,5 +1,6 @@
 // The host's part: how each scene's objects are made, with the inspector values a scene would hold
 // (as few as the scripts look up), and the game's real classes added to them.
+using System.Linq;
 using StandIns;
 using UnityEngine;
 using UnityEngine.UI;
@@ -11,6 +12,7 @@ public static class Scenes
 	{
 		Host.Scene("Start", Start);
 		Host.Scene("Mainmenu", null);
+		Host.Scene("Garage", Garage);
 		Host.Scene("CutScene", CutScene);
 	}
 
@@ -35,5 +37,149 @@ public static class Scenes
 	public static void CutScene()
 	{
 		Host.Obj("CutScene").AddComponent<CutSceneManager>();
+	}
+
+	// ---- shared pieces: bike models, the rider, UI elements ----
+
+	public static T Add<T>(string name, GameObject parent = null, bool active = true) where T : Component, new()
+	{
+		return Host.Obj(name, parent, active).AddComponent<T>();
+	}
+
+	static GameObject Mesh(GameObject parent, string name, int materials = 1)
+	{
+		GameObject part = Host.Obj(name, parent);
+		part.AddComponent<MeshRenderer>().sharedMaterials = Enumerable.Range(0, materials).Select(i => new Material(name + "_" + i)).ToArray();
+		return part;
+	}
+
+	static GameObject Group(GameObject parent, string name, params string[] parts)
+	{
+		GameObject group = Host.Obj(name, parent);
+		foreach (string part in parts) Mesh(group, part);
+		return group;
+	}
+
+	static string[] Numbered(string prefix, int count) { return Enumerable.Range(0, count).Select(i => prefix + i).ToArray(); }
+
+	/// <summary>Fills every texture array of a script with blank, named placeholders.</summary>
+	public static void Textures(object script)
+	{
+		foreach (var field in script.GetType().GetFields().Where(f => f.FieldType == typeof(Texture[])))
+			field.SetValue(script, Enumerable.Range(0, 16).Select(i => new Texture { name = field.Name + "[" + i + "]" }).ToArray());
+	}
+
+	public static readonly string[] BikeTypes = { "RC", "Ninja", "R6" };
+
+	/// <summary>A bike model with the parts and material slots the garage and the loader look up by name.</summary>
+	public static GameObject BikeModel(int type, GameObject parent = null)
+	{
+		GameObject bike = Host.Obj(BikeTypes[type] + " bike", parent);
+		GameObject body = Host.Obj("Body", bike);
+		Mesh(body, "Body_mesh", 9);
+		Group(body, "Cages", "Cage_0", "Cage_1", "Cage_2", "Cage_3", "Cage_4", "Cage_5", "Cage_Kevtek", "Cage_905", "Cage_Sickinnovation", "Cage_StunterX");
+		Group(body, "Subcages", "sub_cage_stock", "stunt_sub_cage", "stunt_sub_cage_1", "sub_cage_sic");
+		Group(body, "12sbar", Numbered("12s_bar_", 10));
+		Host.Obj("12sbarCol", body);
+		Group(body, "Exhaust", Numbered("exhaust_", 9));
+		Group(body, "Handles", "handel_0", "handel_1");
+		Group(body, "Tanks", "tank_0", "tank_1");
+		Group(body, "sprocket", Numbered("sprocket_", 3));
+		Group(body, "Chain", Numbered("chain_", 3));
+		Group(body, "Frames", "Frame_0", "Frame_1", "Frame_2", "Frame_3", "Frame_4", "Frame_5", "Frame_6", "Frame_7", "Frame_8", "Frame_9",
+			"Frame_10", "Frame_11", "Frame_badass", "Frame_stunterX", "Carbon_fiber_Frame", "Frame_boyd", "Frame_full_badass", "Frame_full_stunterx");
+		foreach (string part in new[] { "Inner_body", "Frame_half", "Frame_rear", "radiator_1", "fairing_mid", "fairing_top", "fairing_visor",
+			"turbo", "full_tail", "tail_tip", "swing_arm", "Disk_Rottor_Rear" })
+			Mesh(body, part);
+		Mesh(body, "fairing_bottom", 2);
+		Group(body, "hos", Numbered("hos_", 3));
+		Group(body, "bracket", Numbered("bracket_", 5));
+		Group(body, "caliper", Numbered("caliper_", 6));
+		Mesh(bike, "Rear_Wheel", 2);
+		return bike;
+	}
+
+	/// <summary>The rider with the helmets, attachments and outfit texture object that the scripts look up.</summary>
+	public static GameObject Rider(GameObject parent)
+	{
+		GameObject player = Host.Obj("Player", parent);
+		player.AddComponent<Animator>();
+		GameObject helmets = Host.Obj("Helmets", player);
+		Mesh(Mesh(helmets, "HelmetFF"), "glass");
+		Mesh(helmets, "HelmetMoto");
+		Group(player, "FFAttachmets", "FF_1", "FF_2", "FF_3");
+		Group(player, "MotoAttachmets", "Moto_1", "Moto_2", "Moto_3");
+		Mesh(player, "PlayerTexture");
+		return player;
+	}
+
+	/// <summary>A button with a "Locked" child, as the garage's unlockable buttons are.</summary>
+	static GameObject LockedButton(string name, GameObject parent)
+	{
+		Button button = Add<Button>(name, parent);
+		button.interactable = false;
+		Host.Obj("Locked", button.gameObject);
+		return button.gameObject;
+	}
+
+	public static void Garage()
+	{
+		Add<Camera>("Main Camera").tag = "MainCamera";
+		GameObject models = Host.Obj("Bikes");
+		GarageController garage = Add<GarageController>("GarageController");
+		garage.bikeList = Enumerable.Range(0, 3).Select(t => BikeModel(t, models)).ToArray();
+		garage.playerObj = Rider(Host.Obj("Rider"));
+		garage.button_cick = garage.gameObject.AddComponent<AudioSource>();
+		garage.servicenow = Add<Animator>("ServiceNow");
+		garage.servicenow.enabled = false;
+		garage.instalation_loading = Host.Obj("InstallationLoading", active: false);
+		garage.buyCoinPanel = Host.Obj("BuyCoinPanel", active: false);
+		GameObject canvas = Host.Obj("Canvas", rect: true);
+		garage.healthIncText = Add<Text>("HealthInc", canvas);
+		garage.astheticIncText = Add<Text>("AstheticInc", canvas);
+		garage.bikeNoText = Add<Text>("BikeNo", canvas);
+		garage.serviceTimertext = Add<Text>("ServiceTimer", canvas, false);
+		garage.bikeHealth = Add<Text>("Health", canvas);
+		garage.bikeSpeed = Add<Text>("Speed", canvas);
+		garage.bikeAsthetic = Add<Text>("Asthetic", canvas);
+		garage.cashText = Add<Text>("Cash", canvas);
+		garage.couponText = Add<Text>("Coupons", canvas);
+		garage.purchaseBar = Host.Obj("PurchaseBar", canvas);
+		garage.installButtonText = Add<Text>("InstallButton", garage.purchaseBar);
+		garage.priceText = Add<Text>("Price", garage.purchaseBar);
+		garage.paintMenu = Add<Image>("PaintMenu", canvas);
+		garage.engineMenu = Add<Image>("EngineMenu", canvas);
+		garage.extraMenu = Add<Image>("ExtraMenu", canvas);
+		garage.gearMenu = Add<Image>("GearMenu", canvas);
+		garage.bikeMenu = Add<Image>("BikeMenu", canvas);
+		garage.leftRight = Host.Obj("LeftRight", canvas);
+		garage.upDown = Host.Obj("UpDown", canvas, false);
+		foreach (string button in StoryModeScript.unlockItemes) LockedButton(button, garage.upDown);
+		garage.paintSlide = Host.Obj("PaintSlide", canvas);
+		garage.engineSlide = Host.Obj("EngineSlide", canvas);
+		garage.extraSlide = Host.Obj("ExtraSlide", canvas);
+		garage.gearSlide = Host.Obj("GearSlide", canvas);
+		garage.bikeSlide = Host.Obj("BikeSlide", canvas);
+		garage.optionPanel = Add<ScrollRect>("OptionPanel", canvas);
+		foreach (string panel in new[] { "paintPanel", "graphicsPanel", "extraPanel", "enginePanel", "gearPanel" })
+			typeof(GarageController).GetField(panel).SetValue(garage, Host.Obj(panel, garage.optionPanel.gameObject, rect: true).transform);
+		garage.colorPicker = Add<ColorPicker>("ColorPicker", canvas, false).gameObject;
+		garage.graphicSelecter = Host.Obj("GraphicSelecter", canvas, false);
+		Group(garage.graphicSelecter, "Tank", "RCTank", "NinjaTank", "R6Tank");
+		Group(garage.graphicSelecter, "Rim", "RcRim", "NinjaRim", "R6Rim");
+		garage.engineParts = Host.Obj("EngineParts", canvas, false);
+		foreach (string panel in new[] { "ECU", "EXHAUST", "SPROCKET DIAMETER" }) Host.Obj(panel, garage.engineParts);
+		LockedButton("AIT4", Host.Obj("AIR INTAKE", garage.engineParts));
+		LockedButton("TIRE1", Host.Obj("TIRE", garage.engineParts));
+		garage.extraParts = Host.Obj("ExtraParts", canvas, false);
+		foreach (string panel in new[] { "Cages", "12sBar", "SubCage", "HandBrake", "Handle", "Frame", "Tank", "DiskRotter", "Radiator", "Sprocket" })
+			Host.Obj(panel, garage.extraParts);
+		LockedButton("HALFTAIL", Host.Obj("TailCrop", garage.extraParts));
+		GameObject fairing = Host.Obj("Fairing", garage.extraParts);
+		foreach (string button in new[] { "Fairing Mid", "Fairing Bottom", "No Fairing" }) LockedButton(button, fairing);
+		garage.gearParts = Host.Obj("GearParts", canvas, false);
+		foreach (string panel in new[] { "HelmetFullFaceAttachment", "HelmetFullFaceDesign", "HelmetMotoAttachment", "HelmetMotDesign", "RidingGears" })
+			Host.Obj(panel, garage.gearParts);
+		Textures(garage);
 	}
 }
