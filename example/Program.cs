@@ -19,6 +19,7 @@ public static class Program
 			SignIn();
 			Notification();
 			Garage();
+			Ride();
 			CutScene();
 		}
 		Console.WriteLine(Host.Errors.Count == 0 ? "done" : Host.Errors.Count + " script error(s)");
@@ -159,5 +160,80 @@ public static class Program
 		garage.ToMainMenu();
 		Host.Frame();
 		Say("garage", "left for " + Host.ActiveScene + " with bike #" + LoderClass.bikeObj.bikeNo + " (storyModeBike " + PlayerPrefs.GetInt("storyModeBike") + ")");
+	}
+
+	static string Text(string name) { return GameObject.Find(name).GetComponent<Text>().text; }
+
+	static string Lights(Motorcycle_Controller mc) { return mc.tlights.Count(l => l.sprite == mc.leds[1]) + "/5 lights"; }
+
+	static void Ride()
+	{
+		MainmenuManager.gameMode = 10;
+		Load("Ride");
+		Host.Frame();
+		RidePhysics ride = new RidePhysics();
+		Motorcycle_Controller mc = ride.controller;
+		BikeObject bike = LoderClass.bikeObj;
+		Say("ride", "career run (mode 10) on bike #" + bike.bikeNo + " (" + ride.bike.name + "), speed cap " + bike.speedCap + ", wear " + bike.bikeHealth + ", start x " + ride.X);
+		mc.ThrottleButtonPressed();
+		for (int i = 0; i < 4; i++)
+		{
+			ride.Run(0.5f);
+			Say("ride", "throttle: " + Lights(mc) + ", speed " + ride.Speed.ToString("0.0") + " m/s, speed bar " + GameObject.Find("speedFill").GetComponent<Image>().fillAmount.ToString("0.00"));
+		}
+		ride.Run(4);
+		Say("ride", "capped at " + ride.Speed.ToString("0.0") + " m/s (speedCap/10), speed light " + (GameObject.Find("speed_icon").GetComponent<Animator>().enabled ? "on" : "off") + ", x " + ride.X.ToString("0"));
+
+		Host.Tilt(-1);
+		ride.Run(0.1f);
+		ride.angle = 70;
+		Host.Tilt(0);
+		ride.Run(1);
+		Say("ride", "wheelie: trick " + mc.playerAnimator.GetInteger("TrickNo") + ", running score " + Text("TempScore"));
+		mc.ActionTwoPressed();
+		ride.Run(1);
+		Say("ride", "trick button 2: trick " + mc.playerAnimator.GetInteger("TrickNo") + ", running score " + Text("TempScore"));
+		mc.ActionOnePressed();
+		ride.Run(1);
+		Say("ride", "trick button 1: trick " + mc.playerAnimator.GetInteger("TrickNo") + ", combo image " + mc.comboShowUi.sprite.name + " shown " + mc.comboShowUi.enabled + ", running score " + Text("TempScore"));
+		mc.ActionOneReleased();
+		ride.Run(1);
+		Say("ride", "released: trick " + mc.playerAnimator.GetInteger("TrickNo") + ", running score " + Text("TempScore"));
+		ride.angle = 0;
+		ride.Run(0.2f);
+		Say("ride", "landed: score " + Text("ScoreText") + " (running " + Text("TempScore") + ")");
+
+		mc.ThrottleButtonReleased();
+		mc.FrontBreakButtonPressed();
+		Host.Tilt(1);
+		ride.Run(0.1f);
+		ride.angle = 340;
+		ride.Run(1);
+		Say("ride", "stoppie: trick " + mc.playerAnimator.GetInteger("TrickNo") + ", \"" + Text("stoppieText") + "\"");
+		ride.Run(0.5f);
+		Say("ride", "stoppie: \"" + Text("stoppieText") + "\"");
+		Host.Tilt(0);
+		mc.FrontBreakButtonReleased();
+		ride.angle = 0;
+		ride.Run(0.2f);
+		Say("ride", "landed: longest stoppie " + Text("longStoppieText") + ", score " + Text("ScoreText") + ", x " + ride.X.ToString("0"));
+
+		Host.Contact(ride.trigger, GameObject.Find("Ground"));
+		ride.Run(0.1f);
+		Say("ride", "crash: control " + Motorcycle_Controller.isControllable + ", ragdoll " + !mc.playerAnimator.enabled + ", wear " + bike.bikeHealth
+			+ " (health bar " + GameObject.Find("healthFill").GetComponent<Image>().fillAmount + "), restart point x " + BodyTrigger.checkPointFineshed);
+		Host.Tap();
+		ride.Run(0.1f);
+		Host.Frame();
+		ride = new RidePhysics();
+		mc = ride.controller;
+		Say("ride", "tap: the ride restarts at x " + ride.X.ToString("0") + ", score " + Text("ScoreText"));
+		mc.ThrottleButtonPressed();
+		for (float from = BodyTrigger.checkPointFineshed; BodyTrigger.checkPointFineshed == from; ) ride.Run(0.5f);
+		Say("ride", "checkpoint reached: the next ride would start at x " + BodyTrigger.checkPointFineshed);
+		while (!BodyTrigger.finish) ride.Run(0.5f);
+		Say("ride", "finish reached at x " + ride.X.ToString("0")
+			+ ": finish screen " + GameObject.Find("Canvas").transform.Find("FinishUI").gameObject.activeSelf + ", ride screen "
+			+ GameObject.Find("Canvas").transform.Find("MainUI").gameObject.activeSelf + ", control " + Motorcycle_Controller.isControllable);
 	}
 }

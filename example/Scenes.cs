@@ -12,6 +12,7 @@ public static class Scenes
 	{
 		Host.Scene("Start", Start);
 		Host.Scene("Mainmenu", null);
+		Host.Scene("Ride", Ride);
 		Host.Scene("Garage", Garage);
 		Host.Scene("CutScene", CutScene);
 	}
@@ -95,7 +96,25 @@ public static class Scenes
 		Group(body, "hos", Numbered("hos_", 3));
 		Group(body, "bracket", Numbered("bracket_", 5));
 		Group(body, "caliper", Numbered("caliper_", 6));
-		Mesh(bike, "Rear_Wheel", 2);
+		Host.Obj("engine_damage_smoke", body.transform.Find("Body_mesh").gameObject, false);
+		Rider(body);
+		body.transform.localPosition = new Vector3(0, 0.6f, 0);
+		foreach (string part in new[] { "FrontFork", "RearFork", "FrontWheel", "RearWheel" })
+		{
+			GameObject rigid = Host.Obj(part, bike);
+			rigid.AddComponent<Rigidbody>();
+			rigid.AddComponent<BoxCollider>();
+		}
+		body.AddComponent<Rigidbody>();
+		body.AddComponent<BoxCollider>();
+		body.AddComponent<AudioSource>();
+		bike.transform.Find("FrontFork").localPosition = new Vector3(0.6f, 0.5f, 0);
+		bike.transform.Find("RearFork").localPosition = new Vector3(-0.4f, 0.3f, 0);
+		bike.transform.Find("FrontWheel").localPosition = new Vector3(0.8f, RidePhysics.WheelHeight, 0);
+		bike.transform.Find("RearWheel").localPosition = new Vector3(-0.8f, RidePhysics.WheelHeight, 0);
+		Mesh(bike.transform.Find("RearWheel").gameObject, "Rear_Wheel", 2);
+		Host.Obj("tyre_burnout_smoke", bike.transform.Find("RearWheel").gameObject, false);
+		Host.Obj("Tyre_skid_smoke", bike.transform.Find("RearFork").gameObject, false);
 		return bike;
 	}
 
@@ -103,7 +122,9 @@ public static class Scenes
 	public static GameObject Rider(GameObject parent)
 	{
 		GameObject player = Host.Obj("Player", parent);
-		player.AddComponent<Animator>();
+		player.AddComponent<Animator>().SetInteger("TrickNo", -1);
+		player.AddComponent<PlayerAnimatorEventSystem>();
+		foreach (string limb in new[] { "Spine", "Head", "Arms", "Legs" }) Host.Obj(limb, player).AddComponent<Rigidbody>();
 		GameObject helmets = Host.Obj("Helmets", player);
 		Mesh(Mesh(helmets, "HelmetFF"), "glass");
 		Mesh(helmets, "HelmetMoto");
@@ -182,4 +203,132 @@ public static class Scenes
 			Host.Obj(panel, garage.gearParts);
 		Textures(garage);
 	}
+
+	static BoxCollider Box(string name, GameObject parent, string tag, float x, float y, Vector3 size, bool active = true)
+	{
+		BoxCollider box = Host.Obj(name, parent, active, tag).AddComponent<BoxCollider>();
+		box.transform.localPosition = new Vector3(x, y, 0);
+		box.size = size;
+		return box;
+	}
+
+	/// <summary>A bike model as a ride rig: the scripts that hand it to the controller, record and replay it,
+	/// the rider's trigger and the 12s-bar collider.</summary>
+	static GameObject RideBike(int type, GameObject parent, GameObject controller)
+	{
+		GameObject bike = BikeModel(type, parent);
+		ConnectToMotorCycle connect = bike.AddComponent<ConnectToMotorCycle>();
+		connect.groundedWeightFactor = 20;
+		connect.wheelieStrength = 15;
+		Transform body = bike.transform.Find("Body");
+		JsonRecorder recorder = body.gameObject.AddComponent<JsonRecorder>();
+		recorder.FrontWheel = bike.transform.Find("FrontWheel");
+		recorder.BackWheel = bike.transform.Find("RearWheel");
+		recorder.Frontfork = bike.transform.Find("FrontFork");
+		recorder.Backfork = bike.transform.Find("RearFork");
+		recorder.ScriptObject = controller;
+		recorder.playerAnimator = body.Find("Player").GetComponent<Animator>();
+		body.gameObject.AddComponent<ReadRecorder>().enabled = false;
+		bike.transform.Find("FrontFork").gameObject.AddComponent<ConfigurableJoint>();
+		recorder.FrontWheel.gameObject.AddComponent<ConfigurableJoint>();
+		recorder.BackWheel.gameObject.AddComponent<ConfigurableJoint>();
+		recorder.Backfork.gameObject.AddComponent<HingeJoint>();
+		Box("BodyTrigger", body.Find("Player").gameObject, "Player", 0, 0.8f, Vector3.zero).gameObject.AddComponent<BodyTrigger>();
+		Box("SparkController", body.Find("12sbarCol").gameObject, "Untagged", -1.2f, -0.5f, Vector3.zero).gameObject.AddComponent<SparkController>();
+		return bike;
+	}
+
+	static Text Label(string name, GameObject parent, bool active = true) { return Add<Text>(name, parent, active); }
+
+	public static void Ride()
+	{
+		GameObject cam = Host.Obj("Main Camera", tag: "MainCamera");
+		cam.AddComponent<Camera>();
+		cam.AddComponent<SmoothFollow>();
+		cam.AddComponent<UnityStandardAssets.ImageEffects.Grayscale>().enabled = false;
+		LoderClass loader = Add<LoderClass>("Loader");
+		Textures(loader);
+		loader.introCam = Host.Obj("IntroCam", active: false);
+		GameObject controller = Host.Obj("MotorcycleController", Host.Obj("MCParent"), false);
+		Motorcycle_Controller mc = controller.AddComponent<Motorcycle_Controller>();
+		mc.forMobile = true;
+		mc.usingAccelerometer = true;
+		GameObject bikes = Host.Obj("Bikes");
+		loader.bikeList = Enumerable.Range(0, 3).Select(t => RideBike(t, bikes, controller)).ToArray();
+
+		// The HUD: MainUI while riding, FinishUI (hidden by BodyTrigger at start) at the end.
+		GameObject canvas = Host.Obj("Canvas");
+		GameObject main = Host.Obj("MainUI", canvas);
+		GameObject board = Host.Obj("score_board", main);
+		Label("ScoreText", board);
+		Label("TempScore", board);
+		Add<Image>("XpProgress", Host.Obj("XP", main));
+		GameObject stoppies = Host.Obj("stoppie_bord", main);
+		Label("longStoppieText", stoppies);
+		Label("stoppieText", stoppies);
+		Add<Image>("gyroFill", Host.Obj("gyro", main));
+		Add<Image>("speedFill", main);
+		Add<Image>("healthFill", main);
+		Add<Image>("engin_icon", main);
+		Add<Animator>("speed_icon", main).gameObject.AddComponent<Image>();
+		GameObject lights = Host.Obj("tlights", main);
+		for (int i = 0; i < 5; i++) Add<Image>("light" + i, lights);
+		mc.comboShowUi = Add<Image>("Combo", main);
+		mc.comboImgs = Sprites("combo x", 10);
+		mc.leds = Sprites("led ", 2);
+		mc.enginLight = Sprites("engine light ", 2);
+		mc.tutorialPanel = Host.Obj("TutorialPanel", main, false);
+		mc.tutorialText = Label("TutorialText", mc.tutorialPanel);
+		mc.tutSubImages = new[] { Host.Obj("ThrottleHint", main, false), Host.Obj("LeanHint", main, false), Host.Obj("TrickHint", main, false) };
+		GameObject finish = Host.Obj("FinishUI", canvas);
+		foreach (string label in new[] { "TottalScoreLabel", "TottalScoreText", "BestComboLabel", "BestComboText", "LongestStoppieLabel", "LongestStoppieText", "Reward" })
+			Label(label, finish);
+		Add<Image>("XpProgress_Finish", finish);
+		mc.victory = Host.Obj("Victory", finish);
+
+		// The gameplay screen: pause and settings, confirmation, tutorials, countdown, timer, crash challenge.
+		GamePlayManager screen = Add<GamePlayManager>("GamePlayManager");
+		screen.mainCanvas = canvas;
+		screen.finishUI = finish;
+		screen.mainCam = cam;
+		screen.controlUI = Host.Obj("Controls", main);
+		screen.mapBg = Host.Obj("MapBg", main);
+		Add<Image>("MapProgress", screen.mapBg);
+		screen.timerBg = Host.Obj("TimerBg", main, false);
+		Label("Timer", screen.timerBg).gameObject.AddComponent<TimerScript>();
+		screen.pauseUI = Host.Obj("Pause", canvas, false);
+		screen.defaultWindow = Host.Obj("PauseMenu", screen.pauseUI);
+		screen.MusicToggle = Add<Toggle>("Music", screen.defaultWindow);
+		screen.ShaowToggle = Add<Toggle>("Shadows", screen.defaultWindow);
+		screen.ParticleToggle = Add<Toggle>("Particles", screen.defaultWindow);
+		screen.ConfirmWindow = Host.Obj("Confirm", screen.pauseUI, false);
+		screen.confirmationText = Label("Question", screen.ConfirmWindow);
+		screen.continue_loading = Host.Obj("ContinueLoading", finish, false);
+		screen.tutorial = Host.Obj("Tutorial", canvas, false);
+		Host.Obj("Page1", screen.tutorial);
+		Host.Obj("Page2", screen.tutorial, false);
+		screen.stoppi_tutorial = Host.Obj("StoppieTutorial", canvas, false);
+		screen.crash_tutorial = Host.Obj("CrashTutorial", canvas, false);
+		screen.countdown = Host.Obj("Countdown", canvas, false);
+		screen.countdown.AddComponent<CountDown>().countdown = screen.countdown.AddComponent<Text>();
+		screen.Challengercam = Host.Obj("ChallengerCam", active: false);
+		screen.challengerCanvas = Host.Obj("ChallengerCanvas", active: false);
+		screen.ChangerSkipUi = Host.Obj("ChallengerSkip", screen.challengerCanvas, false);
+		Label("ChallengerScoreText", screen.ChangerSkipUi);
+		screen.crashChallengeObj = Host.Obj("CrashChallenge", canvas, false);
+		CrashChallengerScript crash = screen.crashChallengeObj.AddComponent<CrashChallengerScript>();
+		crash.mainUi = main;
+		crash.CrashChallengeUI = screen.crashChallengeObj;
+		GameObject result = Host.Obj("CrashResult", canvas, false);
+		crash.scoreText = Label("CrashPoints", result);
+		crash.rewardText = Label("CrashReward", result);
+
+		// The world: the ground, checkpoints and the finish.
+		Box("Ground", null, "Ground", 1000, -0.5f, new Vector3(4000, 1, 10));
+		GameObject checkpoints = Host.Obj("CheckPoints");
+		for (int i = 1; i <= 4; i++) Box("checkpont" + i, checkpoints, "Checkpoint", 100 * i, 1, new Vector3(1, 4, 10));
+		Box("Finish", null, "Finish", 500, 1, new Vector3(1, 4, 10));
+	}
+
+	static Sprite[] Sprites(string prefix, int count) { return Enumerable.Range(0, count).Select(i => new Sprite { name = prefix + i }).ToArray(); }
 }
