@@ -18,8 +18,10 @@ public static class Program
 			Scenes.PointAt(server);
 			SignIn();
 			Notification();
+			Menu();
 			Garage();
 			Ride();
+			RidesPerMode();
 			CutScene();
 		}
 		Console.WriteLine(Host.Errors.Count == 0 ? "done" : Host.Errors.Count + " script error(s)");
@@ -235,5 +237,72 @@ public static class Program
 		Say("ride", "finish reached at x " + ride.X.ToString("0")
 			+ ": finish screen " + GameObject.Find("Canvas").transform.Find("FinishUI").gameObject.activeSelf + ", ride screen "
 			+ GameObject.Find("Canvas").transform.Find("MainUI").gameObject.activeSelf + ", control " + Motorcycle_Controller.isControllable);
+	}
+
+	static string Hex(Color color) { Color32 c = color; return c.r.ToString("X2") + c.g.ToString("X2") + c.b.ToString("X2"); }
+
+	/// <summary>The bike the loader shows: the active model, its cage and its frame colour.</summary>
+	static string Shown(LoderClass loader)
+	{
+		GameObject[] shown = loader.bikeList.Where(b => b.activeSelf).ToArray();
+		if (shown.Length != 1) return shown.Length + " models shown";
+		GameObject model = shown[0];
+		return model.name + ", " + Active(loader.getChildGameObject(model, "Cages")) + ", frame #"
+			+ Hex(loader.getChildGameObject(model, "Body_mesh").GetComponent<Renderer>().sharedMaterials[model.name.StartsWith("R6") ? 5 : 7].color);
+	}
+
+	static void Menu()
+	{
+		LoderClass loader = GameObject.Find("Loader").GetComponent<LoderClass>();
+		Say("menu", "bike on the stage: " + Shown(loader));
+		for (int i = 0; i < 3; i++)
+		{
+			loader.UpQuickBike();
+			Say("menu", "quick bikes, up: slot " + MainmenuManager.bikeSelected + " - " + Shown(loader));
+		}
+		loader.DownQuickBike();
+		Say("menu", "quick bikes, down: slot " + MainmenuManager.bikeSelected + " - " + Shown(loader));
+		loader.ShopBike(5);
+		Say("menu", "shop bike 5 (challenger 2's): " + Shown(loader));
+		loader.MultiPanelBikes();
+		Say("menu", "my bikes: #" + LoderClass.bikeObj.bikeNo + " - " + Shown(loader));
+		for (int i = 0; i < 3; i++)
+		{
+			loader.UpMyBike();
+			Say("menu", "my bikes, up: #" + LoderClass.bikeObj.bikeNo + " - " + Shown(loader));
+		}
+		loader.DownMyBike();
+		loader.DownMyBike();
+		Say("menu", "my bikes, down twice: #" + LoderClass.bikeObj.bikeNo + " - " + Shown(loader));
+		loader.PaintPartsSelect(0);
+		loader.ColorPicker(new Color(0, 0.4f, 1));
+		Say("menu", "frame painted: " + Shown(loader));
+		MainmenuManager.multiplayerMode = 1;
+		loader.MultiDataCall();
+		Host.Frame();
+		Say("menu", "opponent (longest stoppie): bike #" + LoderClass.bikeObj.bikeNo + " - " + Shown(loader) + "; opponent camera " + loader.oppCam.activeSelf
+			+ ", own render camera " + loader.rendCam.activeSelf);
+		LoderClass.bikeObj = MainmenuManager.bikePurchaseList[MainmenuManager.storyModeBike];
+	}
+
+	static void RidesPerMode()
+	{
+		foreach (int mode in new[] { 0, 10, 14 })
+		{
+			MainmenuManager.gameMode = mode;
+			Load("Ride");
+			LoderClass loader = GameObject.Find("Loader").GetComponent<LoderClass>();
+			GameObject player = loader.getChildGameObject(loader.bikeList[LoderClass.bikeObj.bikeTypeNo], "Player");
+			Say("loader", "mode " + mode + ": bike #" + LoderClass.bikeObj.bikeNo + " " + Shown(loader) + ", speed " + LoderClass.bikeObj.bikeSpeed
+				+ "; outfit " + loader.getChildGameObject(player, "PlayerTexture").GetComponent<Renderer>().sharedMaterial.mainTexture.name
+				+ ", helmet " + loader.getChildGameObject(player, "HelmetFF").GetComponent<Renderer>().sharedMaterial.mainTexture.name
+				+ "; starts at x " + player.transform.position.x);
+		}
+		Say("loader", "mode 14: intro camera " + GameObject.Find("Loader").GetComponent<LoderClass>().introCam.activeSelf + ", rider's trigger "
+			+ (GameObject.Find("BodyTrigger") != null) + ", replay " + GameObject.Find("Body").GetComponent<ReadRecorder>().enabled);
+		Host.Run(5);
+		Say("loader", "mode 14 after 5 s: intro camera " + GameObject.Find("Loader").GetComponent<LoderClass>().introCam.activeSelf + ", replay "
+			+ GameObject.Find("Body").GetComponent<ReadRecorder>().enabled);
+		MainmenuManager.gameMode = 10;
 	}
 }

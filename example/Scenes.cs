@@ -11,7 +11,7 @@ public static class Scenes
 	public static void Register()
 	{
 		Host.Scene("Start", Start);
-		Host.Scene("Mainmenu", null);
+		Host.Scene("Mainmenu", Mainmenu);
 		Host.Scene("Ride", Ride);
 		Host.Scene("Garage", Garage);
 		Host.Scene("CutScene", CutScene);
@@ -33,6 +33,19 @@ public static class Scenes
 		GameObject panel = Host.Obj("NotificationPanel", notification, active: false);
 		panel.AddComponent<DisableNoti>();
 		Host.Obj("Message", panel).AddComponent<Text>();
+	}
+
+	/// <summary>The menu's bike stage: the loader with the three bike models and the opponent's cameras.</summary>
+	public static void Mainmenu()
+	{
+		LoderClass loader = Add<LoderClass>("Loader");
+		Textures(loader);
+		GameObject models = Host.Obj("Bikes");
+		loader.bikeList = Enumerable.Range(0, 3).Select(t => BikeModel(t, models)).ToArray();
+		loader.rendCam = Host.Obj("RenderCam");
+		loader.oppCam = Host.Obj("OpponentCam", active: false);
+		loader.oppBikernd = Host.Obj("OpponentBikeRender", active: false);
+		loader.introCam = Host.Obj("IntroCam", active: false);
 	}
 
 	public static void CutScene()

@@ -1274,13 +1274,13 @@ public class LoderClass : MonoBehaviour
     public void UpMyBike()
     {
         // The bounds check runs before the post-increment, so the old bike is hidden and the next
-        // owned bike is shown. The same index is used for bikeList and the owned list.
+        // owned bike is shown. bikeList is indexed by the bike's type, as in the garage.
         if (MainmenuManager.storyModeBike < MainmenuManager.bikePurchaseList.Count -1)
         {
-            bikeList[MainmenuManager.storyModeBike++].SetActive(false);
+            bikeList[MainmenuManager.bikePurchaseList[MainmenuManager.storyModeBike++].bikeTypeNo].SetActive(false);
             bikeObj = MainmenuManager.bikePurchaseList[MainmenuManager.storyModeBike];
             LoadBikeObject();
-            bikeList[MainmenuManager.storyModeBike].SetActive(true);
+            bikeList[bikeObj.bikeTypeNo].SetActive(true);
         }
     }
 
@@ -1289,10 +1289,10 @@ public class LoderClass : MonoBehaviour
         // Mirror of UpMyBike: it hides the current index and then steps back one, stopping at 0.
         if (MainmenuManager.storyModeBike > 0)
         {
-            bikeList[MainmenuManager.storyModeBike--].SetActive(false);
+            bikeList[MainmenuManager.bikePurchaseList[MainmenuManager.storyModeBike--].bikeTypeNo].SetActive(false);
             bikeObj = MainmenuManager.bikePurchaseList[MainmenuManager.storyModeBike];
             LoadBikeObject();
-            bikeList[MainmenuManager.storyModeBike].SetActive(true);
+            bikeList[bikeObj.bikeTypeNo].SetActive(true);
         }
     }
 

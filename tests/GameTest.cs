@@ -62,6 +62,13 @@ public abstract class GameTest : IDisposable
 		return started;
 	}
 
+	/// <summary>Loads a scene as the game's menus do and lets its scripts start.</summary>
+	protected static void Load(string scene)
+	{
+		UnityEngine.SceneManagement.SceneManager.LoadScene(scene);
+		Host.Frames(2);
+	}
+
 	public virtual void Dispose()
 	{
 		server?.Dispose();

@@ -13,8 +13,7 @@ public class RideTests : GameTest
 	{
 		if (mode >= 10) SignedIn();
 		MainmenuManager.gameMode = mode;
-		SceneManager.LoadScene("Ride");
-		Host.Frames(2);
+		Load("Ride");
 		ride = new RidePhysics();
 		mc = ride.controller;
 	}

@@ -19,7 +19,8 @@ namespace StandIns
 		readonly HttpListener listener = new HttpListener();
 		readonly JObject seed;
 		readonly JObject profile;
-		string lastRide = "";
+		// No ride kept yet: an empty ride.
+		string lastRide = "[[],[]]";
 		int sessions;
 
 		/// <summary>e.g. "http://127.0.0.1:40123/"; map "https://game-server.example/" to it.</summary>

@@ -22,10 +22,13 @@ namespace UnityEngine
 		public override int GetHashCode() { return base.GetHashCode(); }
 		public override string ToString() { return name; }
 
-		public static void Destroy(Object obj)
+		/// <summary>As in Unity, the object goes at the end of the current frame.</summary>
+		public static void Destroy(Object obj) { Host.Destroy(obj); }
+
+		internal void DestroyNow()
 		{
-			if (obj is GameObject go) Host.DestroyObject(go);
-			else if (obj is Component c && !c.destroyed) { c.destroyed = true; c.gameObject.components.Remove(c); }
+			if (this is GameObject go) Host.DestroyObject(go);
+			else if (this is Component c && !c.destroyed) { c.destroyed = true; c.gameObject.components.Remove(c); }
 		}
 
 		public static void DontDestroyOnLoad(Object target)
