@@ -21,7 +21,12 @@ public static class Program
 			Menu();
 			Garage();
 			Ride();
+			Results();
+			StoppieChallenge();
+			CrashChallenge();
+			TimedRun();
 			RidesPerMode();
+			SceneButtons();
 			CutScene();
 		}
 		Console.WriteLine(Host.Errors.Count == 0 ? "done" : Host.Errors.Count + " script error(s)");
@@ -233,6 +238,17 @@ public static class Program
 		mc.ThrottleButtonPressed();
 		for (float from = BodyTrigger.checkPointFineshed; BodyTrigger.checkPointFineshed == from; ) ride.Run(0.5f);
 		Say("ride", "checkpoint reached: the next ride would start at x " + BodyTrigger.checkPointFineshed);
+		Host.Tilt(-1);
+		ride.Run(0.1f);
+		Host.Tilt(0);
+		ride.angle = 70;
+		ride.Run(0.2f);
+		mc.ActionFourPressed();
+		ride.Run(1);
+		Say("ride", "wheelie with trick " + mc.playerAnimator.GetInteger("TrickNo") + ", running score " + Text("TempScore"));
+		mc.ActionFourReleased();
+		ride.Run(0.6f);
+		ride.angle = 0;
 		while (!BodyTrigger.finish) ride.Run(0.5f);
 		Say("ride", "finish reached at x " + ride.X.ToString("0")
 			+ ": finish screen " + GameObject.Find("Canvas").transform.Find("FinishUI").gameObject.activeSelf + ", ride screen "
@@ -304,5 +320,134 @@ public static class Program
 		Say("loader", "mode 14 after 5 s: intro camera " + GameObject.Find("Loader").GetComponent<LoderClass>().introCam.activeSelf + ", replay "
 			+ GameObject.Find("Body").GetComponent<ReadRecorder>().enabled);
 		MainmenuManager.gameMode = 10;
+	}
+
+	static GamePlayManager Screen { get { return GameObject.Find("GamePlayManager").GetComponent<GamePlayManager>(); } }
+
+	static string Profile()
+	{
+		return "cash " + MainmenuManager.cash + ", runs " + StoryModeScript.runNo + ", XP level " + MainmenuManager.xpLevel + " (" + MainmenuManager.xpPoint
+			+ " points), challenges won " + MainmenuManager.chalengeComplete;
+	}
+
+	/// <summary>The continue button: the run's upload and the screen's way on, then frames until a scene loads.</summary>
+	static void Continue(System.Action upload)
+	{
+		string scene = Host.ActiveScene;
+		upload();
+		Screen.ContinueStory();
+		for (int i = 0; i < 10 && Host.ActiveScene == scene; i++) Host.Frame();
+		Say("results", "after continue: " + Profile() + "; scene " + Host.ActiveScene + " (story page " + MainmenuManager.willBackToStory
+			+ ", stoppie page " + MainmenuManager.willBackToStoppiePage + ")");
+		MainmenuManager.willBackToStory = MainmenuManager.willBackToStoppiePage = false;
+	}
+
+	static void Results()
+	{
+		Host.Frame();
+		Say("results", "finish screen: total " + Text("TottalScoreText") + ", best combo " + Text("BestComboText") + ", longest stoppie "
+			+ Text("LongestStoppieText") + ", reward " + Text("Reward") + ", XP bar " + GameObject.Find("XpProgress_Finish").GetComponent<Image>().fillAmount.ToString("0.00"));
+		Motorcycle_Controller mc = GameObject.Find("MCParent").GetComponentInChildren<Motorcycle_Controller>();
+		Continue(mc.ContinueAfterFinish);
+	}
+
+	static void StoppieChallenge()
+	{
+		MainmenuManager.gameMode = 12;
+		Load("Ride");
+		Host.Frame();
+		GamePlayManager screen = Screen;
+		Say("stoppie", "stoppie challenge: tutorial " + screen.stoppi_tutorial.activeSelf + ", record " + Text("longStoppieText") + ", gyro "
+			+ GameObject.Find("gyroFill").GetComponent<Image>().fillAmount + ", score board " + (GameObject.Find("score_board") != null));
+		screen.DontShowStoppieTut();
+		CountDown countdown = screen.countdown.GetComponent<CountDown>();
+		for (int i = 0; i < 4; i++)
+		{
+			countdown.NextNumber();
+			Say("stoppie", "countdown: \"" + countdown.countdown.text + "\" shown " + screen.countdown.activeSelf);
+		}
+		RidePhysics ride = new RidePhysics();
+		Motorcycle_Controller mc = ride.controller;
+		mc.ThrottleButtonPressed();
+		ride.Run(4);
+		mc.ThrottleButtonReleased();
+		mc.FrontBreakButtonPressed();
+		Host.Tilt(1);
+		ride.Run(0.1f);
+		ride.angle = 340;
+		ride.Run(1.5f);
+		Host.Tilt(0);
+		ride.angle = 0;
+		ride.Run(0.2f);
+		Say("stoppie", "landed: run over " + BodyTrigger.finish + "; " + Text("TottalScoreLabel") + " " + Text("TottalScoreText") + ", reward " + Text("Reward")
+			+ "; leaderboard " + LeaderBoardResourses.leaderboard_longeststoppie + " got " + Social.scores[LeaderBoardResourses.leaderboard_longeststoppie]
+			+ ", shown " + Social.leaderboardShown + " time(s)");
+		Continue(mc.ContinueAfterFinish);
+		Say("stoppie", "the record is now " + MainmenuManager.challengeLongestStoppie);
+	}
+
+	static void CrashChallenge()
+	{
+		MainmenuManager.gameMode = 13;
+		Load("Ride");
+		Host.Frame();
+		GamePlayManager screen = Screen;
+		Say("crash", "crash challenge: tutorial " + screen.crash_tutorial.activeSelf + ", challenge panel " + screen.crashChallengeObj.activeSelf
+			+ ", stoppie board " + (GameObject.Find("stoppie_bord") != null) + ", rider's trigger " + (GameObject.Find("BodyTrigger") != null));
+		screen.HideCrashTurt();
+		RidePhysics ride = new RidePhysics();
+		ride.controller.ThrottleButtonPressed();
+		ride.Run(3);
+		GameObject ground = GameObject.Find("Ground");
+		foreach (string part in new[] { "FrontWheel", "Head", "Arms", "FrontWheel", "Legs" })
+		{
+			Host.Contact(ride.bike.GetComponentsInChildren<Transform>().First(t => t.name == part).gameObject, ground);
+			Say("crash", part + " hits the ground: crashed " + Motorcycle_Controller.crash + ", crash points " + CrashColliders.crashPoints);
+		}
+		while (!GameObject.Find("CrashResult")) ride.Run(0.5f);
+		Say("crash", "the bike has stopped: points " + Text("CrashPoints") + ", reward " + Text("CrashReward") + ", cash shown as " + MainmenuManager.cash);
+		CrashChallengerScript crash = screen.crashChallengeObj.GetComponent<CrashChallengerScript>();
+		Continue(crash.ContinueAfterFinish);
+	}
+
+	static void TimedRun()
+	{
+		MainmenuManager.gameMode = 11;
+		Load("Ride");
+		Host.Frame();
+		RidePhysics ride = new RidePhysics();
+		Say("timed", "challenger run against challenger " + MainmenuManager.chalengeComplete + " (score to beat " + MainmenuManager.challengerScore
+			+ "): timer " + Text("Timer") + ", map " + (GameObject.Find("MapBg") != null));
+		ride.controller.ThrottleButtonPressed();
+		ride.Run(10);
+		ride.controller.ThrottleButtonReleased();
+		ride.controller.BreakFunction(true);
+		ride.Run(20);
+		Say("timed", "stopped at x " + ride.X.ToString("0") + ": timer " + Text("Timer") + ", score " + Text("ScoreText"));
+		Host.Press(KeyCode.Escape);
+		Host.Run(1);
+		Say("timed", "Escape: time scale " + Time.timeScale + ", timer " + Text("Timer") + ", pause menu " + Screen.pauseUI.activeSelf + ", grayscale "
+			+ Camera.main.GetComponent<UnityStandardAssets.ImageEffects.Grayscale>().enabled);
+		Host.Press(KeyCode.Escape);
+		Host.Frame();
+		Say("timed", "Escape: time scale " + Time.timeScale + ", pause menu " + Screen.pauseUI.activeSelf + ", grayscale " + Camera.main.GetComponent<UnityStandardAssets.ImageEffects.Grayscale>().enabled);
+		while (!BodyTrigger.finish) ride.Run(1);
+		Host.Frame();
+		Say("timed", "time is up (" + TimerScript.timeLeft + " s left): total " + Text("TottalScoreText") + ", victory " + ride.controller.victory.activeSelf);
+		Continue(ride.controller.ContinueAfterFinish);
+	}
+
+	static void SceneButtons()
+	{
+		MainmenuManager.gameMode = 0;
+		Load("Ride");
+		scenemanger buttons = Screen.finishUI.GetComponentInChildren<scenemanger>(true);
+		Time.timeScale = 0;
+		buttons.Restart();
+		Host.Frame();
+		Say("buttons", "restart: scene " + Host.ActiveScene + ", time scale " + Time.timeScale + ", score " + Motorcycle_Controller.score);
+		Load("Ride");
+		Screen.finishUI.GetComponentInChildren<scenemanger>(true).Quite();
+		Say("buttons", "quit asked: " + Host.QuitCalled);
 	}
 }

@@ -1,7 +1,7 @@
 // The physics engine's part in a ride (Unity's physics is not rebuilt): the rear wheel's spin drives the
 // bike forward, a frozen wheel stops, the body takes the angle the rider's lean gives it (set by the
 // caller), the lifted wheel leaves the ground, and the rider's trigger touches checkpoints and the finish
-// as the bike passes them. The game's scripts compute everything else.
+// as the bike passes them, and a fallen bike slides to a halt. The game's scripts compute everything else.
 using System.Linq;
 using UnityEngine;
 
@@ -32,10 +32,11 @@ public class RidePhysics
 	void Step()
 	{
 		Rigidbody rear = controller.rearWheel, front = controller.frontWheel;
-		if (rear.freezeRotation) rear.angularVelocity = Vector3.zero;
+		if (!Motorcycle_Controller.isControllable) rear.angularVelocity *= 0.9f;
+		if (rear.freezeRotation || rear.angularVelocity.sqrMagnitude < 0.01f) rear.angularVelocity = Vector3.zero;
 		rear.velocity = new Vector3(-rear.angularVelocity.z * WheelRadius, 0, 0);
 		front.velocity = rear.velocity;
-		float before = trigger.transform.position.x;
+		float before = controller.body.transform.position.x;
 		Host.Frame();
 		if (!controller.body) return;
 		float dx = rear.velocity.x * Time.deltaTime;
@@ -45,10 +46,13 @@ public class RidePhysics
 		bool wheelie = angle > 10 && angle < 180, stoppie = angle > 250;
 		Lift(rear, stoppie ? 1f : WheelHeight);
 		Lift(front, wheelie ? 1.2f : WheelHeight);
-		float after = trigger.transform.position.x;
+		float after = controller.body.transform.position.x;
 		foreach (BoxCollider gate in Object.FindObjectsOfType(typeof(BoxCollider)).Cast<BoxCollider>()
 			.Where(b => (b.tag == "Checkpoint" || b.tag == "Finish") && b.transform.position.x > before && b.transform.position.x <= after))
+		{
 			Host.Contact(trigger, gate.gameObject);
+			Host.Contact(controller.body.gameObject, gate.gameObject);
+		}
 	}
 
 	static void Lift(Rigidbody wheel, float height)

@@ -13,8 +13,12 @@ public static class Scenes
 		Host.Scene("Start", Start);
 		Host.Scene("Mainmenu", Mainmenu);
 		Host.Scene("Ride", Ride);
+		Host.Scene("Ride Desert", Ride);
 		Host.Scene("Garage", Garage);
+		Host.Scene("Ride Harbour", Ride);
 		Host.Scene("CutScene", CutScene);
+		Host.Layers["Motorcycle"] = 8;
+		Host.Layers["Ragdoll"] = 9;
 	}
 
 	/// <summary>Points the game's server address and the recorder's test server at the stand-in.</summary>
@@ -137,7 +141,7 @@ public static class Scenes
 		GameObject player = Host.Obj("Player", parent);
 		player.AddComponent<Animator>().SetInteger("TrickNo", -1);
 		player.AddComponent<PlayerAnimatorEventSystem>();
-		foreach (string limb in new[] { "Spine", "Head", "Arms", "Legs" }) Host.Obj(limb, player).AddComponent<Rigidbody>();
+		foreach (string limb in new[] { "Spine", "Head", "Arms", "Legs" }) { GameObject part = Host.Obj(limb, player); part.AddComponent<Rigidbody>(); part.AddComponent<BoxCollider>(); part.layer = 9; }
 		GameObject helmets = Host.Obj("Helmets", player);
 		Mesh(Mesh(helmets, "HelmetFF"), "glass");
 		Mesh(helmets, "HelmetMoto");
@@ -247,6 +251,12 @@ public static class Scenes
 		recorder.BackWheel.gameObject.AddComponent<ConfigurableJoint>();
 		recorder.Backfork.gameObject.AddComponent<HingeJoint>();
 		Box("BodyTrigger", body.Find("Player").gameObject, "Player", 0, 0.8f, Vector3.zero).gameObject.AddComponent<BodyTrigger>();
+		// Crash challenge: the rider's limbs score, the body only crashes, the wheels count once the bike is down.
+		foreach (Rigidbody limb in body.Find("Player").GetComponentsInChildren<Rigidbody>()) limb.gameObject.AddComponent<CrashColliders>();
+		body.gameObject.AddComponent<CrashColliders>().forCrashOnly = true;
+		body.gameObject.layer = 8;
+		recorder.FrontWheel.gameObject.AddComponent<CrashColliders>().nonCrashedParts = true;
+		recorder.BackWheel.gameObject.AddComponent<CrashColliders>().nonCrashedParts = true;
 		Box("SparkController", body.Find("12sbarCol").gameObject, "Untagged", -1.2f, -0.5f, Vector3.zero).gameObject.AddComponent<SparkController>();
 		return bike;
 	}
@@ -301,6 +311,8 @@ public static class Scenes
 
 		// The gameplay screen: pause and settings, confirmation, tutorials, countdown, timer, crash challenge.
 		GamePlayManager screen = Add<GamePlayManager>("GamePlayManager");
+		screen.bgmusic = screen.gameObject.AddComponent<AudioSource>();
+		Host.Obj("SceneButtons", finish).AddComponent<scenemanger>();
 		screen.mainCanvas = canvas;
 		screen.finishUI = finish;
 		screen.mainCam = cam;

@@ -18,7 +18,7 @@ public class BodyTrigger : MonoBehaviour {
 	void Start () {
 		finishUI = GameObject.Find("FinishUI");
 		finishUI.SetActive (false);
-		if (MainmenuManager.gameMode == 2 && MainmenuManager.gameMode == 13) {
+		if (MainmenuManager.gameMode == 2 || MainmenuManager.gameMode == 13) {
 			gameObject.SetActive (false);
 		}
 		finish = false;

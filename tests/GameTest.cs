@@ -53,9 +53,10 @@ public abstract class GameTest : IDisposable
 		return server;
 	}
 
-	/// <summary>Opens the first scene and signs in through the server stand-in.</summary>
+	/// <summary>Opens the first scene and signs in through the server stand-in (once a test).</summary>
 	protected GameServer SignedIn()
 	{
+		if (server != null) return server;
 		GameServer started = Server();
 		Host.Open("Start");
 		Host.Frames(2);
@@ -67,6 +68,16 @@ public abstract class GameTest : IDisposable
 	{
 		UnityEngine.SceneManagement.SceneManager.LoadScene(scene);
 		Host.Frames(2);
+	}
+
+	/// <summary>Starts a ride in the mode (signed in for career modes) and takes the physics' part, where
+	/// the mode has a rider.</summary>
+	protected RidePhysics StartRide(int mode)
+	{
+		if (mode >= 10) SignedIn();
+		MainmenuManager.gameMode = mode;
+		Load("Ride");
+		return GameObject.Find("MCParent") ? new RidePhysics() : null;
 	}
 
 	public virtual void Dispose()

@@ -11,10 +11,7 @@ public class RideTests : GameTest
 
 	void Ride(int mode)
 	{
-		if (mode >= 10) SignedIn();
-		MainmenuManager.gameMode = mode;
-		Load("Ride");
-		ride = new RidePhysics();
+		ride = StartRide(mode);
 		mc = ride.controller;
 	}
 
