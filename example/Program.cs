@@ -3,6 +3,7 @@
 using System;
 using System.Linq;
 using System.Threading;
+using Newtonsoft.Json.Linq;
 using StandIns;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -26,6 +27,7 @@ public static class Program
 			CrashChallenge();
 			TimedRun();
 			RidesPerMode();
+			Recording(server);
 			SceneButtons();
 			CutScene();
 		}
@@ -436,6 +438,70 @@ public static class Program
 		Say("timed", "time is up (" + TimerScript.timeLeft + " s left): total " + Text("TottalScoreText") + ", victory " + ride.controller.victory.activeSelf);
 		Continue(ride.controller.ContinueAfterFinish);
 	}
+
+	static void Recording(GameServer server)
+	{
+		MainmenuManager.gameMode = 10;
+		Load("Ride");
+		RidePhysics ride = new RidePhysics();
+		Motorcycle_Controller mc = ride.controller;
+		JsonRecorder recorder = mc.body.GetComponent<JsonRecorder>();
+		float started = Time.time;
+		recorder.recordButtonPressed();
+		Say("record", "recording every " + recorder.speedForrec + " s from x " + ride.X.ToString("0"));
+		mc.ThrottleButtonPressed();
+		ride.Run(3);
+		Host.Tilt(-1);
+		ride.Run(0.1f);
+		Host.Tilt(0);
+		ride.angle = 70;
+		ride.Run(0.5f);
+		mc.ActionTwoPressed();
+		ride.Run(1);
+		mc.ActionOnePressed();
+		ride.Run(1);
+		mc.ActionOneReleased();
+		ride.Run(1);
+		ride.angle = 0;
+		ride.Run(1);
+		mc.ThrottleButtonReleased();
+		mc.BreakFunction(true);
+		while (server.LastRide == "[[],[]]") ride.Run(1);
+		JArray upload = JArray.Parse(server.LastRide), samples = (JArray)upload[1];
+		float at = 0;
+		string changes = "";
+		foreach (JToken e in upload[0])
+		{
+			at += (float)e["time"];
+			if (!changes.EndsWith(" " + e["recordFun"])) changes += ", " + at.ToString("0.00") + " s: " + e["recordFun"];
+		}
+		Say("record", "uploaded " + (Time.time - started).ToString("0") + " s later: " + samples.Count / 10 + " samples of 5 positions and 5 rotations, "
+			+ ((JArray)upload[0]).Count + " trick events (" + changes.Substring(2) + ")");
+
+		MainmenuManager.gameMode = 17;
+		Load("Ride");
+		GameObject body = GameObject.Find("Body");
+		Say("replay", "replay bike: rigidbodies left " + body.transform.parent.GetComponentsInChildren<Rigidbody>().Length + " (the ragdoll), controller "
+			+ (GameObject.Find("MotorcycleController") != null) + ", body at " + body.transform.position);
+		Animator rider = body.GetComponentInChildren<Animator>();
+		int trick = rider.GetInteger("TrickNo");
+		float start = Time.time;
+		for (int frame = 1; frame <= 3100; frame++)
+		{
+			Host.Frame();
+			float t = Time.time - start;
+			if (rider.GetInteger("TrickNo") != trick)
+				Say("replay", t.ToString("0.00") + " s: trick " + (trick = rider.GetInteger("TrickNo")));
+			if (frame % 100 == 0 && frame <= 400)
+			{
+				int sample = Enumerable.Range(0, samples.Count / 10).First(i => ToVector(samples[i * 10]) == body.transform.position.ToString());
+				Say("replay", t.ToString("0.00") + " s: body at " + body.transform.position + " = recorded sample " + sample + " (" + (sample * recorder.speedForrec).ToString("0.00") + " s)");
+			}
+		}
+		Say("replay", "after the data ends the body stays at " + body.transform.position + ", the last sample " + ToVector(samples[samples.Count - 10]));
+	}
+
+	static string ToVector(JToken v) { return new Vector3((float)v["x"], (float)v["y"], (float)v["z"]).ToString(); }
 
 	static void SceneButtons()
 	{

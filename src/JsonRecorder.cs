@@ -236,6 +236,15 @@ public class JsonRecorder : MonoBehaviour {
 
 				}
 
+				// The replay reads the samples again from the start, one per call, and the trick
+				// events in order, each after its recorded delay.
+				readValue = 0;
+				for (int i = 0; i < json_data [0].Count; i++)
+					animationRecord.Add (JsonUtility.FromJson<recordInput> (json_data [0] [i].ToString ()));
+				InvokeRepeating ("playRecord", 0f, speedForrec);
+				if (animationRecord.Count > 0)
+					Invoke ("eventCall", animationRecord [0].time);
+
 
 		}
 

@@ -41,6 +41,9 @@ namespace StandIns
 			new Thread(Serve) { IsBackground = true }.Start();
 		}
 
+		/// <summary>The last ride the recorder uploaded.</summary>
+		public string LastRide { get { lock (profile) return lastRide; } }
+
 		/// <summary>The profile as the server holds it now.</summary>
 		public JObject Profile { get { lock (profile) return (JObject)profile.DeepClone(); } }
 
