@@ -29,6 +29,9 @@ public static class Program
 			RidesPerMode();
 			Recording(server);
 			SceneButtons();
+			MusicAndAds();
+			GuiDemo();
+			TestBike();
 			CutScene();
 		}
 		Console.WriteLine(Host.Errors.Count == 0 ? "done" : Host.Errors.Count + " script error(s)");
@@ -336,12 +339,14 @@ public static class Program
 	static void Continue(System.Action upload)
 	{
 		string scene = Host.ActiveScene;
+		int ads = UnityEngine.Advertisements.Advertisement.shown;
 		upload();
 		Screen.ContinueStory();
 		for (int i = 0; i < 10 && Host.ActiveScene == scene; i++) Host.Frame();
 		Say("results", "after continue: " + Profile() + "; scene " + Host.ActiveScene + " (story page " + MainmenuManager.willBackToStory
 			+ ", stoppie page " + MainmenuManager.willBackToStoppiePage + ")");
 		MainmenuManager.willBackToStory = MainmenuManager.willBackToStoppiePage = false;
+		if (UnityEngine.Advertisements.Advertisement.shown > ads) Say("ads", "an ad was shown after this continue (continues are counted to 3)");
 	}
 
 	static void Results()
@@ -515,5 +520,62 @@ public static class Program
 		Load("Ride");
 		Screen.finishUI.GetComponentInChildren<scenemanger>(true).Quite();
 		Say("buttons", "quit asked: " + Host.QuitCalled);
+	}
+
+	static void MusicAndAds()
+	{
+		AudioSource music = GameObject.Find("BGMusic").GetComponent<AudioSource>();
+		foreach (string scene in new[] { "Ride", "Garage", "CutScene" })
+		{
+			Load(scene);
+			GameObject playlist = GameObject.Find("PlayList");
+			Say("music", scene + " (build index " + SceneManager.GetActiveScene().buildIndex + "): song \"" + music.clip.name + "\", image "
+				+ (playlist && playlist.transform.GetChild(0).gameObject.activeSelf ? playlist.transform.GetChild(0).GetComponent<Image>().sprite.name : "none") + ", muted " + music.mute);
+			if (scene == "Ride")
+			{
+				float start = Time.time;
+				for (AudioClip song = music.clip; music.clip == song; ) Host.Frame();
+				Say("music", (Time.time - start).ToString("0.0") + " s later the next song: \"" + music.clip.name + "\" (" + music.clip.length + " s), image "
+					+ playlist.transform.GetChild(0).GetComponent<Image>().sprite.name);
+			}
+		}
+		Say("music", "one music player across the loads: " + UnityEngine.Object.FindObjectsOfType(typeof(BgMusicController)).Length);
+
+		MainmenuManager.adRemoved = 1;
+		int shown = UnityEngine.Advertisements.Advertisement.shown;
+		for (int i = 0; i < 3; i++)
+		{
+			MainmenuManager.gameMode = 0;
+			Load("Ride");
+			Screen.ContinueStory();
+			Host.Frames(2);
+		}
+		Say("ads", "ads removed: 3 more continues (count " + AdManager.refreshAdCount + "), ads shown " + (UnityEngine.Advertisements.Advertisement.shown - shown));
+	}
+
+	static void GuiDemo()
+	{
+		Load("GA FREE - Demo00");
+		GameObject panel = GameObject.Find("Panel (Middle Center)");
+		Say("gui demo", "panel moved in: shown " + panel.activeSelf);
+		Host.Run(3);
+		Say("gui demo", "after 3 s: panel shown " + panel.activeSelf + ", scene " + Host.ActiveScene);
+		Host.Run(0.6f);
+		Say("gui demo", "half a second later: scene " + Host.ActiveScene);
+	}
+
+	static void TestBike()
+	{
+		Load("TestBike");
+		TestSaveBike test = GameObject.Find("TestSaveBike").GetComponent<TestSaveBike>();
+		test.changeBike(1);
+		foreach (int level in new[] { 2, 4 })
+		{
+			test.changeFairing(level);
+			Say("test bike", "fairing level " + level + " on " + test.bikeList[1].name + ": " + string.Join(", ", test.bikeList[1].GetComponentsInChildren<Transform>(true)
+				.Where(t => t.childCount == 0).Select(t => t.name + (t.gameObject.activeSelf ? " on" : " off"))));
+		}
+		test.SaveBike();
+		Say("test bike", "saved " + SaveLoad.fileName + ": " + System.IO.File.ReadAllText(System.IO.Path.Combine(Application.persistentDataPath, SaveLoad.fileName)).Substring(0, 80) + "...");
 	}
 }

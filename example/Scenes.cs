@@ -17,6 +17,9 @@ public static class Scenes
 		Host.Scene("Garage", Garage);
 		Host.Scene("Ride Harbour", Ride);
 		Host.Scene("CutScene", CutScene);
+		Host.Scene("GA FREE - Demo00", GuiDemo);
+		Host.Scene("GA FREE - Demo01 (960x600px)", null);
+		Host.Scene("TestBike", TestBike);
 		Host.Layers["Motorcycle"] = 8;
 		Host.Layers["Ragdoll"] = 9;
 	}
@@ -28,9 +31,15 @@ public static class Scenes
 		Host.UrlMap["http://192.168.1.10:8081/"] = server.RecordUrl;
 	}
 
-	/// <summary>The first scene: sign-in, and the notification panel kept across scenes.</summary>
+	/// <summary>The first scene: sign-in, and the notification panel, the music and the ads kept across scenes.</summary>
 	public static void Start()
 	{
+		GameObject music = Host.Obj("BGMusic");
+		music.AddComponent<AudioSource>().clip = new AudioClip { name = "Menu theme", length = 95 };
+		BgMusicController playlist = music.AddComponent<BgMusicController>();
+		playlist.audioClip = new[] { new AudioClip { name = "Wheelie Wind", length = 20 }, new AudioClip { name = "Stoppie Stomp", length = 25 }, new AudioClip { name = "Twelve O'Clock", length = 30 } };
+		playlist.playList = Sprites("cover ", 3);
+		Host.Obj("AdManager").AddComponent<AdManager>();
 		Host.Obj("WebServices").AddComponent<WebServices>().loading = Host.Obj("Loading");
 		GameObject notification = Host.Obj("Notification");
 		notification.AddComponent<CheckNotification>();
@@ -50,6 +59,27 @@ public static class Scenes
 		loader.oppCam = Host.Obj("OpponentCam", active: false);
 		loader.oppBikernd = Host.Obj("OpponentBikeRender", active: false);
 		loader.introCam = Host.Obj("IntroCam", active: false);
+	}
+
+	/// <summary>The GUI animation demo: the animation system and the panel it moves.</summary>
+	public static void GuiDemo()
+	{
+		Host.Obj("GUIAnimSystemFREE").AddComponent<GUIAnimSystemFREE>();
+		Host.Obj("Panel (Middle Center)");
+		Host.Obj("Demo").AddComponent<GA_FREE_Demo00>();
+	}
+
+	/// <summary>The test bike: two bikes with the fairing pieces the test script switches.</summary>
+	public static void TestBike()
+	{
+		TestSaveBike test = Add<TestSaveBike>("TestSaveBike");
+		test.bikeList = new System.Collections.Generic.List<GameObject>();
+		foreach (string name in new[] { "Test bike A", "Test bike B" })
+		{
+			GameObject bike = Host.Obj(name);
+			foreach (string piece in new[] { "Fairing Bottom", "Fairing MID", "Faring TOP", "Visor" }) Host.Obj(piece, Host.Obj("Fairing", bike), false);
+			test.bikeList.Add(bike);
+		}
 	}
 
 	public static void CutScene()
@@ -347,6 +377,8 @@ public static class Scenes
 		GameObject result = Host.Obj("CrashResult", canvas, false);
 		crash.scoreText = Label("CrashPoints", result);
 		crash.rewardText = Label("CrashReward", result);
+
+		Add<Image>("NowPlaying", Host.Obj("PlayList"), false);
 
 		// The world: the ground, checkpoints and the finish.
 		Box("Ground", null, "Ground", 1000, -0.5f, new Vector3(4000, 1, 10));

@@ -101,7 +101,7 @@ public class TestSaveBike : MonoBehaviour {
 	}
 	
 	public void changeBike(int bikeNo){
-    
+		bike = bikeList[bikeNo];
 	}
 	
 	public void changeFrame(int frameNo){

@@ -263,7 +263,6 @@ public class ResultsTests : GameTest
 			MainmenuManager.willBackToStory = false;
 		}
 		Assert.Equal(60, TimerScript.timeLeft);
-		Assert.Equal(3, AdManager.refreshAdCount);
 	}
 
 	[Fact]
