@@ -7,7 +7,7 @@ using System.Linq;
 namespace UnityEngine
 {
 	public enum ForceMode { Force, Impulse }
-	public enum RigidbodyConstraints { None = 0, FreezeAll = 126 }
+	public enum RigidbodyConstraints { None = 0 }
 
 	public class Rigidbody : Component
 	{

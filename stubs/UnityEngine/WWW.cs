@@ -58,7 +58,6 @@ namespace UnityEngine
 		/// <summary>Blocks until the reply is in (the engine resumes a coroutine yielding this on the next frame).</summary>
 		internal void Wait() { task.Wait(); }
 
-		public bool isDone { get { return task.IsCompleted; } }
 		public string text { get { Wait(); return body ?? ""; } }
 		public string error { get { Wait(); return failure; } }
 		public Dictionary<string, string> responseHeaders { get { Wait(); return headers; } }
