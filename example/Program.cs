@@ -196,11 +196,8 @@ public static class Program
 		ride.Run(4);
 		Say("ride", "capped at " + ride.Speed.ToString("0.0") + " m/s (speedCap/10), speed light " + (GameObject.Find("speed_icon").GetComponent<Animator>().enabled ? "on" : "off") + ", x " + ride.X.ToString("0"));
 
-		Host.Tilt(-1);
-		ride.Run(0.1f);
-		ride.angle = 70;
-		Host.Tilt(0);
-		ride.Run(1);
+		ride.Wheelie();
+		ride.Run(0.8f);
 		Say("ride", "wheelie: trick " + mc.playerAnimator.GetInteger("TrickNo") + ", running score " + Text("TempScore"));
 		mc.ActionTwoPressed();
 		ride.Run(1);
@@ -243,11 +240,7 @@ public static class Program
 		mc.ThrottleButtonPressed();
 		for (float from = BodyTrigger.checkPointFineshed; BodyTrigger.checkPointFineshed == from; ) ride.Run(0.5f);
 		Say("ride", "checkpoint reached: the next ride would start at x " + BodyTrigger.checkPointFineshed);
-		Host.Tilt(-1);
-		ride.Run(0.1f);
-		Host.Tilt(0);
-		ride.angle = 70;
-		ride.Run(0.2f);
+		ride.Wheelie();
 		mc.ActionFourPressed();
 		ride.Run(1);
 		Say("ride", "wheelie with trick " + mc.playerAnimator.GetInteger("TrickNo") + ", running score " + Text("TempScore"));
@@ -456,11 +449,8 @@ public static class Program
 		Say("record", "recording every " + recorder.speedForrec + " s from x " + ride.X.ToString("0"));
 		mc.ThrottleButtonPressed();
 		ride.Run(3);
-		Host.Tilt(-1);
-		ride.Run(0.1f);
-		Host.Tilt(0);
-		ride.angle = 70;
-		ride.Run(0.5f);
+		ride.Wheelie();
+		ride.Run(0.3f);
 		mc.ActionTwoPressed();
 		ride.Run(1);
 		mc.ActionOnePressed();

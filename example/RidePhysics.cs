@@ -24,6 +24,16 @@ public class RidePhysics
 	public float Speed { get { return controller.rearWheel ? controller.rearWheel.velocity.x : 0; } }
 	public float X { get { return controller.body.transform.position.x; } }
 
+	/// <summary>The rider leans back at speed, and the lean lifts the front wheel into a wheelie.</summary>
+	public void Wheelie()
+	{
+		Host.Tilt(-1);
+		Run(0.1f);
+		Host.Tilt(0);
+		angle = 70;
+		Run(0.2f);
+	}
+
 	public void Run(float seconds)
 	{
 		for (float t = 0; t < seconds - 0.001f; t += 0.02f) Step();

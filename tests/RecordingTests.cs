@@ -18,11 +18,7 @@ public class RecordingTests : GameTest
 		recorder.recordButtonPressed();
 		ride.controller.ThrottleButtonPressed();
 		ride.Run(3);
-		Host.Tilt(-1);
-		ride.Run(0.1f);
-		Host.Tilt(0);
-		ride.angle = 70;
-		ride.Run(0.2f);
+		ride.Wheelie();
 		ride.controller.ActionTwoPressed();
 		ride.Run(0.5f);
 		ride.controller.ActionOnePressed();

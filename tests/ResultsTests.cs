@@ -13,11 +13,7 @@ public class ResultsTests : GameTest
 	{
 		ride.controller.ThrottleButtonPressed();
 		ride.Run(3);
-		Host.Tilt(-1);
-		ride.Run(0.1f);
-		Host.Tilt(0);
-		ride.angle = 70;
-		ride.Run(0.2f);
+		ride.Wheelie();
 		ride.controller.ActionTwoPressed();
 		ride.controller.ActionOnePressed();
 		ride.Run(1);

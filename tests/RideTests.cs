@@ -19,15 +19,6 @@ public class RideTests : GameTest
 	int Lights { get { return mc.tlights.Count(l => l.sprite == mc.leds[1]); } }
 	static string Text(string name) { return GameObject.Find(name).GetComponent<Text>().text; }
 
-	/// <summary>Leans back at speed and lifts the front wheel, as the rider's lean would.</summary>
-	void Wheelie()
-	{
-		Host.Tilt(-1);
-		ride.Run(0.1f);
-		Host.Tilt(0);
-		ride.angle = 70;
-		ride.Run(0.2f);
-	}
 
 	[Fact]
 	public void ThrottleBrakesSpeedCapAndStoppie()
@@ -83,7 +74,7 @@ public class RideTests : GameTest
 		Ride(10);
 		mc.ThrottleButtonPressed();
 		ride.Run(3);
-		Wheelie();
+		ride.Wheelie();
 		Assert.Equal(0, Trick);
 		mc.ActionTwoPressed();
 		ride.Run(1);
@@ -116,7 +107,7 @@ public class RideTests : GameTest
 		StoryModeScript.runNo = 0;
 		mc.ThrottleButtonPressed();
 		ride.Run(3);
-		Wheelie();
+		ride.Wheelie();
 		mc.ActionTwoPressed();
 		mc.ActionOnePressed();
 		Assert.Equal(0, Trick);
