@@ -213,10 +213,7 @@ public static class Program
 		Say("ride", "landed: score " + Text("ScoreText") + " (running " + Text("TempScore") + ")");
 
 		mc.ThrottleButtonReleased();
-		mc.FrontBreakButtonPressed();
-		Host.Tilt(1);
-		ride.Run(0.1f);
-		ride.angle = 340;
+		ride.IntoStoppie();
 		ride.Run(1);
 		Say("ride", "stoppie: trick " + mc.playerAnimator.GetInteger("TrickNo") + ", \"" + Text("stoppieText") + "\"");
 		ride.Run(0.5f);
@@ -371,10 +368,7 @@ public static class Program
 		mc.ThrottleButtonPressed();
 		ride.Run(4);
 		mc.ThrottleButtonReleased();
-		mc.FrontBreakButtonPressed();
-		Host.Tilt(1);
-		ride.Run(0.1f);
-		ride.angle = 340;
+		ride.IntoStoppie();
 		ride.Run(1.5f);
 		Host.Tilt(0);
 		ride.angle = 0;

@@ -34,6 +34,15 @@ public class RidePhysics
 		Run(0.2f);
 	}
 
+	/// <summary>Front brake and a lean forward at speed: the rear wheel comes up into a stoppie.</summary>
+	public void IntoStoppie()
+	{
+		controller.FrontBreakButtonPressed();
+		Host.Tilt(1);
+		Run(0.1f);
+		angle = 340;
+	}
+
 	public void Run(float seconds)
 	{
 		for (float t = 0; t < seconds - 0.001f; t += 0.02f) Step();

@@ -28,10 +28,7 @@ public class ResultsTests : GameTest
 	{
 		ride.controller.ThrottleButtonPressed();
 		ride.Run(4);
-		ride.controller.FrontBreakButtonPressed();
-		Host.Tilt(1);
-		ride.Run(0.1f);
-		ride.angle = 340;
+		ride.IntoStoppie();
 		ride.Run(1);
 		Host.Tilt(0);
 		ride.angle = 0;

@@ -33,10 +33,7 @@ public class RideTests : GameTest
 		Assert.True(GameObject.Find("speed_icon").GetComponent<Animator>().enabled);
 
 		mc.ThrottleButtonReleased();
-		mc.FrontBreakButtonPressed();
-		Host.Tilt(1);
-		ride.Run(0.1f);
-		ride.angle = 340;
+		ride.IntoStoppie();
 		ride.Run(1);
 		Assert.Equal(6, Trick);
 		int distance = int.Parse(Text("stoppieText").Replace("Stoppie distance :", ""));
@@ -219,10 +216,7 @@ public class RideTests : GameTest
 		BodyTrigger.stoppieModeCountr = 0;
 		ride.controller.ThrottleButtonPressed();
 		ride.Run(3);
-		ride.controller.FrontBreakButtonPressed();
-		Host.Tilt(1);
-		ride.Run(0.1f);
-		ride.angle = 340;
+		ride.IntoStoppie();
 		ride.Run(1);
 		Assert.False(BodyTrigger.finish);
 		ride.angle = 0;

@@ -191,7 +191,7 @@ namespace UnityEngine
 		public static void print(object message) { Console.Error.WriteLine(message); }
 
 		public Coroutine StartCoroutine(IEnumerator routine) { return Host.StartRoutine(this, routine); }
-		public Coroutine StartCoroutine(string methodName) { return StartCoroutine((IEnumerator)Host.Call(this, methodName)); }
+		public Coroutine StartCoroutine(string methodName) { return StartCoroutine((IEnumerator)Host.Send(this, methodName)); }
 		public void StopCoroutine(IEnumerator routine) { Host.StopRoutine(this, routine); }
 
 		public void Invoke(string methodName, float time) { Host.Schedule(this, methodName, time, -1); }
