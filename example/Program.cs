@@ -398,7 +398,9 @@ public static class Program
 			Host.Contact(ride.bike.GetComponentsInChildren<Transform>().First(t => t.name == part).gameObject, ground);
 			Say("crash", part + " hits the ground: crashed " + Motorcycle_Controller.crash + ", crash points " + CrashColliders.crashPoints);
 		}
-		while (!GameObject.Find("CrashResult")) ride.Run(0.5f);
+		ride.Run(0.1f);
+		Say("crash", "sliding at " + ride.Speed.ToString("0.0") + " m/s: result shown " + (GameObject.Find("CrashResult") != null));
+		while (!GameObject.Find("CrashResult")) ride.Run(0.1f);
 		Say("crash", "the bike has stopped: points " + Text("CrashPoints") + ", reward " + Text("CrashReward") + ", cash shown as " + MainmenuManager.cash);
 		CrashChallengerScript crash = screen.crashChallengeObj.GetComponent<CrashChallengerScript>();
 		Continue(crash.ContinueAfterFinish);

@@ -1,7 +1,8 @@
 // The physics engine's part in a ride (Unity's physics is not rebuilt): the rear wheel's spin drives the
 // bike forward, a frozen wheel stops, the body takes the angle the rider's lean gives it (set by the
 // caller), the lifted wheel leaves the ground, and the rider's trigger touches checkpoints and the finish
-// as the bike passes them, and a fallen bike slides to a halt. The game's scripts compute everything else.
+// as the bike passes them, and a fallen bike slides to a halt, in the physics step of each frame. The game's
+// scripts compute everything else.
 using System.Linq;
 using UnityEngine;
 
@@ -19,6 +20,7 @@ public class RidePhysics
 		controller = GameObject.Find("MCParent").GetComponentInChildren<Motorcycle_Controller>();
 		bike = controller.body.transform.parent.gameObject;
 		trigger = bike.GetComponentInChildren<BodyTrigger>(true).gameObject;
+		Host.PhysicsStep = Step;
 	}
 
 	public float Speed { get { return controller.rearWheel ? controller.rearWheel.velocity.x : 0; } }
@@ -45,19 +47,29 @@ public class RidePhysics
 
 	public void Run(float seconds)
 	{
-		for (float t = 0; t < seconds - 0.001f; t += 0.02f) Step();
+		for (float t = 0; t < seconds - 0.001f; t += 0.02f)
+		{
+			Drive();
+			Host.Frame();
+		}
 	}
 
-	void Step()
+	/// <summary>Before a frame: the rear wheel's spin gives the bike its speed (the scripts may cap it in FixedUpdate).</summary>
+	void Drive()
 	{
 		Rigidbody rear = controller.rearWheel, front = controller.frontWheel;
 		if (!Motorcycle_Controller.isControllable) rear.angularVelocity *= 0.9f;
 		if (rear.freezeRotation || rear.angularVelocity.sqrMagnitude < 0.01f) rear.angularVelocity = Vector3.zero;
 		rear.velocity = new Vector3(-rear.angularVelocity.z * WheelRadius, 0, 0);
 		front.velocity = rear.velocity;
-		float before = controller.body.transform.position.x;
-		Host.Frame();
+	}
+
+	/// <summary>The physics step of each frame (Host.PhysicsStep), after FixedUpdate and before Update.</summary>
+	void Step()
+	{
 		if (!controller.body) return;
+		Rigidbody rear = controller.rearWheel, front = controller.frontWheel;
+		float before = controller.body.transform.position.x;
 		float dx = rear.velocity.x * Time.deltaTime;
 		foreach (Rigidbody part in new[] { controller.body, controller.frontFork, controller.rearFork, front, rear })
 			part.transform.localPosition += new Vector3(dx, 0, 0);

@@ -300,10 +300,17 @@ public class ResultsTests : GameTest
 		Host.Contact(Part(ride, "Head"), Part(ride, "Spine"));
 		Host.Contact(Part(ride, "RearWheel"), ground);
 		Assert.Equal(5, CrashColliders.crashPoints);
+
+		// No result while the fallen bike still slides; the parts that hit meanwhile count.
+		ride.Run(0.1f);
+		Assert.True(ride.Speed > 5);
+		Assert.Null(GameObject.Find("CrashResult"));
+		Assert.NotNull(GameObject.Find("MainUI"));
 		Host.Contact(Part(ride, "RearWheel"), ground);
 		Assert.Equal(10, CrashColliders.crashPoints);
 
-		while (!GameObject.Find("CrashResult")) ride.Run(0.5f);
+		for (int i = 0; i < 20 && !GameObject.Find("CrashResult"); i++) ride.Run(0.1f);
+		Assert.Equal(0, ride.Speed);
 		Assert.Equal(new[] { "10", "$70" }, new[] { Text("CrashPoints"), Text("CrashReward") });
 		Assert.Null(GameObject.Find("MainUI"));
 		Assert.Equal(2570, MainmenuManager.cash);
