@@ -287,6 +287,8 @@ public void DontShowStoppieTut()
 	     BodyTrigger.finish = false;
 	     Motorcycle_Controller.score = 0;
        CrashColliders.crashPoints = 0;
+       CrashColliders.chalengeOver = false;
+       TimerScript.timeLeft = 60;
 			Motorcycle_Controller.reward =0;
        BodyTrigger.checkPointFineshed  = -92.5f;
 	    BodyTrigger.stoppieModeCountr =0;
@@ -327,6 +329,7 @@ public void DontShowStoppieTut()
     SceneManager.LoadScene(SceneManager.GetActiveScene().buildIndex);
      Motorcycle_Controller.score = 0;
      CrashColliders.crashPoints = 0;
+     CrashColliders.chalengeOver = false;
      BodyTrigger.checkPointFineshed  = -92.5f;
 
 			 if(MainmenuManager.gameMode==11 || MainmenuManager.gameMode==13)
@@ -361,6 +364,8 @@ public void DontShowStoppieTut()
 		SceneManager.LoadScene("Garage");
 		Motorcycle_Controller.score = 0;
 		BodyTrigger.checkPointFineshed  = -92.5f;
+		CrashColliders.chalengeOver = false;
+		TimerScript.timeLeft = 60;
 	}
 
    // finish here

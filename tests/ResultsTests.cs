@@ -318,12 +318,57 @@ public class ResultsTests : GameTest
 		Assert.Equal(2570, (int)SignedIn().Profile["Cash"]);
 		Assert.Equal(4, StoryModeScript.runNo);
 		Assert.Equal("Mainmenu", Host.ActiveScene);
+	}
 
-		// Reaching the finish also ends the challenge.
-		ride = StartRide(13);
+	[Fact]
+	public void ReachingTheFinishEndsACrashChallengeAndTheNextOneStartsClean()
+	{
+		RidePhysics ride = StartRide(13);
+		ride.controller.ThrottleButtonPressed();
+		ride.Run(1);
 		Host.Contact(Part(ride, "Body"), GameObject.Find("checkpont4"));
-		Assert.True(CrashColliders.chalengeOver);
 		Assert.True(ride.controller.rearWheel.freezeRotation);
+		ride.Run(0.1f);
+		Assert.Equal(new[] { "0", "$0" }, new[] { Text("CrashPoints"), Text("CrashReward") });
+		Continue(Screen.crashChallengeObj.GetComponent<CrashChallengerScript>().ContinueAfterFinish);
+		Assert.Equal("Mainmenu", Host.ActiveScene);
+
+		ride = StartRide(13);
+		ride.Run(1);
+		Assert.Null(GameObject.Find("CrashResult"));
+		Assert.NotNull(GameObject.Find("MainUI"));
+		Host.Contact(Part(ride, "Body"), GameObject.Find("Ground"));
+		Host.Contact(Part(ride, "Head"), GameObject.Find("Ground"));
+		ride.Run(0.1f);
+		Assert.Equal(new[] { "5", "$35" }, new[] { Text("CrashPoints"), Text("CrashReward") });
+	}
+
+	[Fact]
+	public void ANewTimedRunStartsAtSixtyAndACrashRestartKeepsTheClock()
+	{
+		RidePhysics ride = StartRide(11);
+		ride.Run(12);
+		Assert.Equal("48", Text("Timer"));
+		Screen.GiveUpConfirm();
+		Screen.ConfirmYes();
+		Host.Frame();
+		Assert.Equal("Mainmenu", Host.ActiveScene);
+		StartRide(11);
+		Assert.Equal("60", Text("Timer"));
+
+		Host.Run(12);
+		Screen.ToGarage();
+		Host.Frame();
+		Assert.Equal("Garage", Host.ActiveScene);
+		ride = StartRide(11);
+		Assert.Equal("60", Text("Timer"));
+
+		ride.Run(12);
+		Host.Contact(ride.trigger, GameObject.Find("Ground"));
+		Host.Tap();
+		Host.Frames(3);
+		Assert.NotSame(ride.controller, GameObject.Find("MCParent").GetComponentInChildren<Motorcycle_Controller>());
+		Assert.Equal("48", Text("Timer"));
 	}
 
 	static GameObject Part(RidePhysics ride, string name) { return ride.bike.GetComponentsInChildren<Transform>().First(t => t.name == name).gameObject; }
