@@ -543,9 +543,9 @@ public static class Program
 	{
 		Load("GA FREE - Demo00");
 		GameObject panel = GameObject.Find("Panel (Middle Center)");
-		Say("gui demo", "panel moved in: shown " + panel.activeSelf);
+		Say("gui demo", "panel moved in: shown " + panel.activeSelf + " (moves asked: " + string.Join(", ", GUIAnimSystemFREE.Instance.moves) + ")");
 		Host.Run(3);
-		Say("gui demo", "after 3 s: panel shown " + panel.activeSelf + ", scene " + Host.ActiveScene);
+		Say("gui demo", "after 3 s: panel shown " + panel.activeSelf + " (moves asked: " + string.Join(", ", GUIAnimSystemFREE.Instance.moves) + "), scene " + Host.ActiveScene);
 		Host.Run(0.6f);
 		Say("gui demo", "half a second later: scene " + Host.ActiveScene);
 	}

@@ -52,6 +52,11 @@ public class ExtrasTests : GameTest
 		Assert.Single(Object.FindObjectsOfType(typeof(BgMusicController)));
 		Assert.Single(Object.FindObjectsOfType(typeof(AdManager)));
 		Assert.Single(Object.FindObjectsOfType(typeof(CheckNotification)));
+
+		// The first scene again: its music player goes, the one playing stays.
+		AudioSource playing = Music;
+		Load("Start");
+		Assert.Same(playing, ((BgMusicController)Assert.Single(Object.FindObjectsOfType(typeof(BgMusicController)))).GetComponent<AudioSource>());
 	}
 
 	[Fact]
@@ -84,11 +89,13 @@ public class ExtrasTests : GameTest
 		GameObject panel = GameObject.Find("Panel (Middle Center)");
 		Host.Frame();
 		Assert.False(GUIAnimSystemFREE.Instance.m_AutoAnimation);
+		Assert.Equal(new[] { "in Panel (Middle Center)" }, GUIAnimSystemFREE.Instance.moves);
 		Assert.True(panel.activeSelf);
 		Host.Run(2.9f);
 		Assert.True(panel.activeSelf);
 		Host.Run(0.2f);
 		Assert.False(panel.activeSelf);
+		Assert.Equal(new[] { "in Panel (Middle Center)", "out Panel (Middle Center)" }, GUIAnimSystemFREE.Instance.moves);
 		Assert.Equal("GA FREE - Demo00", Host.ActiveScene);
 		Host.Run(0.5f);
 		Assert.Equal("GA FREE - Demo01 (960x600px)", Host.ActiveScene);
@@ -117,8 +124,10 @@ public class ExtrasTests : GameTest
 		Assert.Equal("Fairing Bottom,Fairing MID,Faring TOP,Visor", Shown());
 		Assert.DoesNotContain(test.bikeList[0].GetComponentsInChildren<Transform>(), t => t.childCount == 0);
 
+		string file = Path.Combine(Application.persistentDataPath, SaveLoad.fileName);
+		if (File.Exists(file)) File.Delete(file);
 		test.SaveBike();
-		BikeObject saved = JsonUtility.FromJson<BikeObject>(File.ReadAllText(Path.Combine(Application.persistentDataPath, SaveLoad.fileName)));
+		BikeObject saved = JsonUtility.FromJson<BikeObject>(File.ReadAllText(file));
 		Assert.Equal(0, saved.bikeNo);
 		Assert.Null(saved.frameClr);
 	}

@@ -136,12 +136,18 @@ public class LoaderTests : GameTest
 		Assert.True(loader.oppCam.activeSelf && loader.oppBikernd.activeSelf);
 		Assert.False(loader.rendCam.activeSelf);
 
-		Host.UrlMap.Clear();
+		// The longest-stoppie rider's bike.
 		MainmenuManager.multiplayerMode = 1;
+		loader.MultiDataCall();
+		Host.Frame();
+		Assert.Equal(new[] { 5, 2, 270 }, new[] { LoderClass.bikeObj.bikeNo, LoderClass.bikeObj.bikeTypeNo, LoderClass.bikeObj.bikeSpeed });
+		Assert.Equal(new[] { loader.bikeList[2] }, Shown(loader));
+
+		Host.UrlMap.Clear();
 		CheckNotification.notiMsg = "";
 		loader.MultiDataCall();
 		Host.Frame();
 		Assert.Contains("Could not resolve host", CheckNotification.notiMsg);
-		Assert.Equal(7, LoderClass.bikeObj.bikeNo);
+		Assert.Equal(5, LoderClass.bikeObj.bikeNo);
 	}
 }

@@ -385,6 +385,12 @@ public class ResultsTests : GameTest
 		Assert.Equal(new object[] { "Mainmenu", 1f, 0 }, new object[] { Host.ActiveScene, Time.timeScale, Motorcycle_Controller.score });
 		StartRide(0);
 		Motorcycle_Controller.score = 50;
+		Time.timeScale = 0;
+		Screen.finishUI.GetComponentInChildren<scenemanger>(true).Restart();
+		Host.Frame();
+		Assert.Equal(new object[] { "Mainmenu", 1f, 0 }, new object[] { Host.ActiveScene, Time.timeScale, Motorcycle_Controller.score });
+		StartRide(0);
+		Motorcycle_Controller.score = 50;
 		Screen.finishUI.GetComponentInChildren<scenemanger>(true).backbutton();
 		Host.Frame();
 		Assert.Equal(new object[] { "Mainmenu", 0 }, new object[] { Host.ActiveScene, Motorcycle_Controller.score });

@@ -45,7 +45,15 @@ public class RideTests : GameTest
 		Assert.InRange(int.Parse(Text("longStoppieText")), distance, distance + 1);
 		Assert.Equal("", Text("stoppieText"));
 
+		// The brake in a wheelie slows the rear wheel; on both wheels it locks it.
+		ride.angle = 70;
+		ride.Run(0.04f);
+		float spin = mc.rearWheel.angularVelocity.z;
 		mc.BreakFunction(true);
+		ride.Run(0.06f);
+		Assert.False(mc.rearWheel.freezeRotation);
+		Assert.InRange(mc.rearWheel.angularVelocity.z, spin / 4, -0.1f);
+		ride.angle = 0;
 		ride.Run(0.1f);
 		Assert.True(mc.rearWheel.freezeRotation);
 		Assert.True(mc.brake_smoke.activeSelf);
@@ -155,7 +163,7 @@ public class RideTests : GameTest
 		BikeObject bike = LoderClass.bikeObj;
 		Assert.Same(MainmenuManager.bikePurchaseList[0], bike);
 		mc.ThrottleButtonPressed();
-		while (BodyTrigger.checkPointFineshed < 0) ride.Run(0.5f);
+		for (int i = 0; i < 40 && BodyTrigger.checkPointFineshed < 0; i++) ride.Run(0.5f);
 		Assert.Equal(100, BodyTrigger.checkPointFineshed);
 		Host.Contact(ride.trigger, GameObject.Find("Ground"));
 		ride.Run(0.04f);
@@ -170,7 +178,8 @@ public class RideTests : GameTest
 		ride = new RidePhysics();
 		Assert.Equal(100, ride.X, 1);
 		ride.controller.ThrottleButtonPressed();
-		while (!BodyTrigger.finish) ride.Run(0.5f);
+		for (int i = 0; i < 80 && !BodyTrigger.finish; i++) ride.Run(0.5f);
+		Assert.True(BodyTrigger.finish);
 		Assert.True(GameObject.Find("FinishUI").activeSelf);
 		Assert.Null(GameObject.Find("MainUI"));
 		Assert.False(Motorcycle_Controller.isControllable);

@@ -43,5 +43,17 @@ public class SignInTests : GameTest
 		Host.Run(2.5f);
 		Assert.True(WebServices.login_status);
 		Assert.Equal("Mainmenu", Host.ActiveScene);
+
+		// The server's machine answers but refuses the connection: Login retries a second later.
+		Host.Reset();
+		Scenes.Register();
+		WebServices.login_status = false;
+		Server().Dispose();
+		Host.Open("Start");
+		Host.Run(0.5f);
+		Assert.False(WebServices.login_status);
+		Server();
+		Host.Run(1);
+		Assert.True(WebServices.login_status);
 	}
 }
