@@ -73,7 +73,7 @@ public class BodyTrigger : MonoBehaviour {
 				}
 
 				if (finish) {
-					delayFunc ();
+					StartCoroutine (delayFunc ());
 				}
 				else if(MainmenuManager.gameMode!=13 && MainmenuManager.gameMode != 2){
 					Application.LoadLevel(Application.loadedLevel);

@@ -4,6 +4,7 @@ using UnityEngine.UI;
 using SimpleJSON;
 using System.Collections.Generic;
 using System;
+using System.Globalization;
 
 public class CrashChallengerScript : MonoBehaviour {
 
@@ -39,7 +40,7 @@ public class CrashChallengerScript : MonoBehaviour {
 												MainmenuManager.cash = MainmenuManager.cash + Motorcycle_Controller.reward;
 												rewardText.text = "$" + Motorcycle_Controller.reward;
 												int xp_point = CrashColliders.crashPoints;
-												int temp = xp_point / (MainmenuManager.xpLevel * 100);
+												int temp = MainmenuManager.xpPoint + xp_point / (MainmenuManager.xpLevel * 100);
 												MainmenuManager.xpPoint = temp;
 												if (temp >= MainmenuManager.xpLevel * 100) {
 														while (temp >= MainmenuManager.xpLevel * 100) {
@@ -50,7 +51,7 @@ public class CrashChallengerScript : MonoBehaviour {
 														}
 												}
 												hashString = (CrashColliders.crashPoints + MainmenuManager.cash + MainmenuManager.xpLevel
-														+ MainmenuManager.xpPoint + MainmenuManager.gameMode) + WebServices.secretkey + LoderClass.bikeObj.bikeHealth + MainmenuManager.rentedBikeCoupon;
+														+ MainmenuManager.xpPoint + MainmenuManager.gameMode) + WebServices.secretkey + LoderClass.bikeObj.bikeHealth.ToString (CultureInfo.InvariantCulture) + MainmenuManager.rentedBikeCoupon;
 										}
 								}
 						}
@@ -71,7 +72,7 @@ public class CrashChallengerScript : MonoBehaviour {
 
 	public IEnumerator ScoreUpdate(int score,string hashString)
 	{
-		string encoded_string = "{\"rentedbikecoupon\":"+MainmenuManager.rentedBikeCoupon+",\"bikehealth\":"+ LoderClass.bikeObj.bikeHealth+",\"score\":"+score+",\"gamemode\":"+MainmenuManager.gameMode+",\"hashid\":\""+hashString+"\"}";
+		string encoded_string = "{\"rentedbikecoupon\":"+MainmenuManager.rentedBikeCoupon+",\"bikehealth\":"+ LoderClass.bikeObj.bikeHealth.ToString (CultureInfo.InvariantCulture)+",\"score\":"+score+",\"gamemode\":"+MainmenuManager.gameMode+",\"hashid\":\""+hashString+"\"}";
 		byte[] encoded_string_bytes = System.Text.Encoding.ASCII.GetBytes(encoded_string.ToCharArray());
 
 		Dictionary<string, string> headers = new Dictionary<string, string>();
@@ -98,6 +99,7 @@ public class CrashChallengerScript : MonoBehaviour {
 				CheckNotification.notiMsg = "Can't connect to server";
 			}
 		}
+		www.Dispose ();
 		MainmenuManager.continueStory=true;
 		
 	}

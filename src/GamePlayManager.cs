@@ -4,6 +4,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using System.Text;
 using System;
+using System.Globalization;
 using UnityEngine.UI;
 
 using SimpleJSON;
@@ -361,6 +362,7 @@ public void DontShowStoppieTut()
 
 	public void ToGarage()
 	 {
+		Time.timeScale=1;
 		SceneManager.LoadScene("Garage");
 		Motorcycle_Controller.score = 0;
 		BodyTrigger.checkPointFineshed  = -92.5f;
@@ -418,7 +420,7 @@ public void DontShowStoppieTut()
  string hashString;
  public IEnumerator ScoreUpdate(int score,string hashString){
 
-		 string encoded_string = "{\"rentedbikecoupon\":"+MainmenuManager.rentedBikeCoupon+",\"bikehealth\":"+LoderClass.bikeObj.bikeHealth+",\"score\":"+ score+",\"gamemode\":"+MainmenuManager.gameMode+",\"hashid\":\""+ hashString + "\"}";
+		 string encoded_string = "{\"rentedbikecoupon\":"+MainmenuManager.rentedBikeCoupon+",\"bikehealth\":"+LoderClass.bikeObj.bikeHealth.ToString(CultureInfo.InvariantCulture)+",\"score\":"+ score+",\"gamemode\":"+MainmenuManager.gameMode+",\"hashid\":\""+ hashString + "\"}";
 		 // The body is encoded as ASCII, so non-ASCII characters in any value will not reach the
 		 // server as sent.
 		 Byte[] encoded_string_bytes= Encoding.ASCII.GetBytes(encoded_string.ToCharArray());
@@ -436,6 +438,7 @@ public void DontShowStoppieTut()
 		   // got error
 		    	 		CheckNotification.notiMsg = "Can't connect to server please try again later";
 		    WWWErrorHandler.InternetIssue(www.error);
+		    www.Dispose();
 		    yield break;
 		 }
 
@@ -443,6 +446,7 @@ public void DontShowStoppieTut()
 		{
 
 			 	 json_data = JSON.Parse(www.text);
+			 	 www.Dispose();
 		}
 
 

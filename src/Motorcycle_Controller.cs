@@ -5,6 +5,7 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using System.Text;
+using System.Globalization;
 using SimpleJSON;
 
 public class Motorcycle_Controller : MonoBehaviour
@@ -215,7 +216,8 @@ public class Motorcycle_Controller : MonoBehaviour
     public void ActionOnePressed()
     {
 		buttonPressed = true;
-		StopCoroutine (ActionReleaseCorout ());
+		if (actionRelease != null)
+			StopCoroutine (actionRelease);
 		trickNo = playerAnimator.GetInteger ("TrickNo");
 		if (MainmenuManager.gameMode == -1 && tutSteps == 6) {
 			tutSteps = 7;
@@ -281,7 +283,8 @@ public class Motorcycle_Controller : MonoBehaviour
 	public void ActionTwoPressed()
 	{
 		buttonPressed = true;
-		StopCoroutine (ActionReleaseCorout ());
+		if (actionRelease != null)
+			StopCoroutine (actionRelease);
 		trickNo = playerAnimator.GetInteger ("TrickNo");
 		if (MainmenuManager.gameMode == -1 && tutSteps == 6) {
 			tutSteps = 7;
@@ -354,7 +357,8 @@ public class Motorcycle_Controller : MonoBehaviour
 	public void ActionFourPressed()
 	{
 		buttonPressed = true;
-		StopCoroutine (ActionReleaseCorout ());
+		if (actionRelease != null)
+			StopCoroutine (actionRelease);
 		trickNo = playerAnimator.GetInteger ("TrickNo");
 		if (MainmenuManager.gameMode == -1 && tutSteps == 6) {
 			tutSteps = 7;
@@ -430,8 +434,11 @@ public class Motorcycle_Controller : MonoBehaviour
 	public void ActionOneReleased()
     {
 		buttonPressed = false;
-		StartCoroutine (ActionReleaseCorout());
+		StartCoroutine (actionRelease = ActionReleaseCorout());
     }
+
+	// The release wait that is running, so that the next press stops that one.
+	IEnumerator actionRelease;
 
 	private IEnumerator ActionReleaseCorout(){
 		yield return new WaitForSeconds (0.5f);
@@ -455,7 +462,7 @@ public class Motorcycle_Controller : MonoBehaviour
 	public void ActionTwoReleased()
 	{
 		buttonPressed = false;
-		StartCoroutine (ActionReleaseCorout ());
+		StartCoroutine (actionRelease = ActionReleaseCorout ());
 	}
 
 	public void ActionFourReleased()
@@ -464,7 +471,7 @@ public class Motorcycle_Controller : MonoBehaviour
 			StartCoroutine (ActionFourReleaseCorout ());
 		} else {
 			buttonPressed = false;
-			StartCoroutine (ActionReleaseCorout ());	
+			StartCoroutine (actionRelease = ActionReleaseCorout ());	
 		}
 	}
 
@@ -850,7 +857,7 @@ public class Motorcycle_Controller : MonoBehaviour
 			isControllable = false;
 			crashed = true;
 		}
-        pitch = Mathf.Clamp(pitch - Time.deltaTime * 2, 0.5f, 1.8f);
+        audioSource.pitch = pitch;
     }
     void FixedUpdate()
     {
@@ -888,7 +895,7 @@ public class Motorcycle_Controller : MonoBehaviour
 					reward = longStoppie * 2;
 					cashForSend = MainmenuManager.cash + reward;
 					GameObject.Find ("Reward").GetComponent<Text> ().text = "$" + reward;
-					hashString = (longStoppie + cashForSend + MainmenuManager.xpLevel + MainmenuManager.xpPoint + MainmenuManager.gameMode).ToString () + WebServices.secretkey + LoderClass.bikeObj.bikeHealth + MainmenuManager.rentedBikeCoupon + MainmenuManager.challengeLongestStoppie + MainmenuManager.gyroValue;
+					hashString = (longStoppie + cashForSend + MainmenuManager.xpLevel + MainmenuManager.xpPoint + MainmenuManager.gameMode).ToString () + WebServices.secretkey + LoderClass.bikeObj.bikeHealth.ToString (CultureInfo.InvariantCulture) + MainmenuManager.rentedBikeCoupon + MainmenuManager.challengeLongestStoppie + MainmenuManager.gyroValue;
 				}
 				if (MainmenuManager.gameMode >= 10) {
 					if (MainmenuManager.gameMode == 10 || (MainmenuManager.gameMode == 11 && MainmenuManager.challengerScore < score)) {
@@ -906,7 +913,7 @@ public class Motorcycle_Controller : MonoBehaviour
 						xpPointForSend = MainmenuManager.xpPoint;
 						GameObject.Find ("Reward").GetComponent<Text> ().text = "$" + reward;
 						int xpLeveltemp = score;
-						int xpLevel = xpLeveltemp / (xpLevelForSend * 100);
+						int xpLevel = xpPointForSend + xpLeveltemp / (xpLevelForSend * 100);
 						xpPointForSend = xpLevel;
 						if (xpLevel >= xpLevelForSend * 100) {
 							for (; xpLevel >= xpLevelForSend * 100; xpLevel = xpPointForSend) {
@@ -918,7 +925,7 @@ public class Motorcycle_Controller : MonoBehaviour
 							}
 						}
 						GameObject.Find ("XpProgress_Finish").GetComponent<Image> ().fillAmount = ((float)xpPointForSend) / ((float)(xpLevelForSend * 100));
-						hashString = (score + cashForSend + xpLevelForSend + xpPointForSend + MainmenuManager.gameMode).ToString () + WebServices.secretkey + LoderClass.bikeObj.bikeHealth + MainmenuManager.rentedBikeCoupon;
+						hashString = (score + cashForSend + xpLevelForSend + xpPointForSend + MainmenuManager.gameMode).ToString () + WebServices.secretkey + LoderClass.bikeObj.bikeHealth.ToString (CultureInfo.InvariantCulture) + MainmenuManager.rentedBikeCoupon;
 					}
 				}
 				if (MainmenuManager.gameMode < 10) {
@@ -1363,7 +1370,7 @@ public class Motorcycle_Controller : MonoBehaviour
 	}
 
 	public IEnumerator ScoreUpdate(int score,string hashString){
-		string encoded_string = "{\"rentedbikecoupon\":"+MainmenuManager.rentedBikeCoupon+",\"bikehealth\":"+LoderClass.bikeObj.bikeHealth+",\"score\":"+score+",\"gamemode\":"+MainmenuManager.gameMode+",\"hashid\":\""+hashString+"\"}";
+		string encoded_string = "{\"rentedbikecoupon\":"+MainmenuManager.rentedBikeCoupon+",\"bikehealth\":"+LoderClass.bikeObj.bikeHealth.ToString (CultureInfo.InvariantCulture)+",\"score\":"+score+",\"gamemode\":"+MainmenuManager.gameMode+",\"hashid\":\""+hashString+"\"}";
 		byte[] encoded_string_bytes = Encoding.ASCII.GetBytes(encoded_string.ToCharArray());
 
 		Dictionary<string, string> headers = new Dictionary<string, string>();
@@ -1388,11 +1395,12 @@ public class Motorcycle_Controller : MonoBehaviour
 				MainmenuManager.chalengeComplete = int.Parse (json_data["ChallengeCompleted"].Value);
 			}
 		}
+		www.Dispose ();
 		MainmenuManager.continueStory = true;
 	}
 
 	public IEnumerator ScoreUpdateNew(int longScore, string hashString){
-		string encoded_string = "{\"gyrovalue\":"+MainmenuManager.gyroValue+",\"longeststoppie\":"+MainmenuManager.challengeLongestStoppie+",\"rentedbikecoupon\":"+MainmenuManager.rentedBikeCoupon+",\"bikehealth\":"+LoderClass.bikeObj.bikeHealth+",\"score\":"+longScore+",\"gamemode\":"+MainmenuManager.gameMode+",\"hashid\":\""+hashString+"\"}";
+		string encoded_string = "{\"gyrovalue\":"+MainmenuManager.gyroValue+",\"longeststoppie\":"+MainmenuManager.challengeLongestStoppie+",\"rentedbikecoupon\":"+MainmenuManager.rentedBikeCoupon+",\"bikehealth\":"+LoderClass.bikeObj.bikeHealth.ToString (CultureInfo.InvariantCulture)+",\"score\":"+longScore+",\"gamemode\":"+MainmenuManager.gameMode+",\"hashid\":\""+hashString+"\"}";
 		byte[] encoded_string_bytes = Encoding.ASCII.GetBytes(encoded_string.ToCharArray());
 
 		Dictionary<string, string> headers = new Dictionary<string, string>();
@@ -1418,6 +1426,7 @@ public class Motorcycle_Controller : MonoBehaviour
 					MainmenuManager.chalengeComplete = int.Parse (json_data["ChallengeCompleted"].Value);
 				}
 		}
+		www.Dispose ();
 		MainmenuManager.continueStory = true;
 	}
 }

@@ -27,7 +27,7 @@ public class scenemanger : MonoBehaviour
     {
         Motorcycle_Controller.score = 0;
         Time.timeScale = 1;
-        Application.LoadLevel(1);
+        Application.LoadLevel(Application.loadedLevel);
     }
     public void Quite()
     {

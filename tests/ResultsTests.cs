@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
@@ -54,10 +55,16 @@ public class ResultsTests : GameTest
 		Assert.Equal("2", Text("BestComboText"));
 		Assert.Equal("0", Text("LongestStoppieText"));
 		Assert.Equal("$" + score / 250, Text("Reward"));
-		Assert.Equal(score / 200 / 200f, GameObject.Find("XpProgress_Finish").GetComponent<Image>().fillAmount);
+		// The run's XP (score / (level * 100)) adds to the 50 points the player has.
+		Assert.Equal((50 + score / 200) / 200f, GameObject.Find("XpProgress_Finish").GetComponent<Image>().fillAmount);
 		Assert.False(MainmenuManager.continueStory);
 
-		Continue(ride.controller.ContinueAfterFinish);
+		// A device whose locale writes decimals with a comma still sends valid JSON.
+		CultureInfo culture = CultureInfo.CurrentCulture;
+		CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+		try { Continue(ride.controller.ContinueAfterFinish); }
+		finally { CultureInfo.CurrentCulture = culture; }
+		Assert.Equal(0.2, (double)SignedIn().Profile["LastBikeHealth"], 3);
 		Assert.Equal(4, (int)SignedIn().Profile["Run"]);
 		Assert.Equal(2500 + score / 250, MainmenuManager.cash);
 		Assert.Equal(4, StoryModeScript.runNo);
@@ -176,10 +183,13 @@ public class ResultsTests : GameTest
 		Host.Frame();
 		Assert.Equal("Mainmenu", Host.ActiveScene);
 
+		// The garage button of the pause menu: the garage does not open frozen.
 		StartRide(10);
+		Screen.GamePause();
 		Screen.ToGarage();
 		Host.Frame();
 		Assert.Equal("Garage", Host.ActiveScene);
+		Assert.Equal(1, Time.timeScale);
 	}
 
 	[Fact]
@@ -314,6 +324,7 @@ public class ResultsTests : GameTest
 		Assert.Equal(new[] { "10", "$70" }, new[] { Text("CrashPoints"), Text("CrashReward") });
 		Assert.Null(GameObject.Find("MainUI"));
 		Assert.Equal(2570, MainmenuManager.cash);
+		Assert.Equal(50, MainmenuManager.xpPoint);
 		Continue(Screen.crashChallengeObj.GetComponent<CrashChallengerScript>().ContinueAfterFinish);
 		Assert.Equal(2570, (int)SignedIn().Profile["Cash"]);
 		Assert.Equal(4, StoryModeScript.runNo);
@@ -386,9 +397,11 @@ public class ResultsTests : GameTest
 		StartRide(0);
 		Motorcycle_Controller.score = 50;
 		Time.timeScale = 0;
-		Screen.finishUI.GetComponentInChildren<scenemanger>(true).Restart();
+		GamePlayManager screen = Screen;
+		screen.finishUI.GetComponentInChildren<scenemanger>(true).Restart();
 		Host.Frame();
-		Assert.Equal(new object[] { "Mainmenu", 1f, 0 }, new object[] { Host.ActiveScene, Time.timeScale, Motorcycle_Controller.score });
+		Assert.Equal(new object[] { "Ride", 1f, 0 }, new object[] { Host.ActiveScene, Time.timeScale, Motorcycle_Controller.score });
+		Assert.NotSame(screen, Screen);
 		StartRide(0);
 		Motorcycle_Controller.score = 50;
 		Screen.finishUI.GetComponentInChildren<scenemanger>(true).backbutton();

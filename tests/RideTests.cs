@@ -84,8 +84,11 @@ public class RideTests : GameTest
 		mc.ActionTwoPressed();
 		ride.Run(1);
 		Assert.Equal(2, Trick);
+		// A quick release and the next trick: only the last release's half second ends the combo.
+		mc.ActionTwoReleased();
+		ride.Run(0.2f);
 		mc.ActionOnePressed();
-		ride.Run(1);
+		ride.Run(0.1f);
 		Assert.Equal(12, Trick);
 		Assert.True(mc.comboShowUi.enabled);
 		Assert.Equal(mc.comboImgs[1], mc.comboShowUi.sprite);

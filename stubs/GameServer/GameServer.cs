@@ -73,7 +73,9 @@ namespace StandIns
 			if (path == "/bike_freestyle/signin/") return SignIn(context, body);
 			string cookie = context.Request.Headers["Cookie"] ?? "";
 			if (!Enumerable.Range(1, sessions).Any(s => cookie.Contains("sessionid=session" + s))) return Result("error").ToString();
-			JObject request = JObject.Parse(body);
+			JObject request;
+			try { request = JObject.Parse(body); }
+			catch (Newtonsoft.Json.JsonReaderException) { context.Response.StatusCode = 400; return Result("error").ToString(); }
 			switch (path)
 			{
 				case "/bike_freestyle/bikemodification/": return BikeModification(request).ToString();

@@ -49,6 +49,7 @@ namespace UnityEngine
 	{
 		public AudioClip clip;
 		public bool mute;
+		public float pitch = 1;
 		/// <summary>How many times Play was called (what the host reads as "playing").</summary>
 		public int plays;
 		public void Play() { plays++; }

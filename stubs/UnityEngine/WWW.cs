@@ -16,11 +16,12 @@ namespace UnityEngine
 		public void AddField(string fieldName, int i) { AddField(fieldName, i.ToString()); }
 	}
 
-	public class WWW
+	public class WWW : IDisposable
 	{
 		static readonly HttpClient client = new HttpClient(new HttpClientHandler { UseCookies = false }) { Timeout = TimeSpan.FromSeconds(30) };
 		readonly Task task;
 		string body, failure;
+		bool disposed;
 		Dictionary<string, string> headers = new Dictionary<string, string>();
 
 		public WWW(string url) : this(url, HttpMethod.Get, null, null) { }
@@ -56,7 +57,10 @@ namespace UnityEngine
 		}
 
 		/// <summary>Blocks until the reply is in (the engine resumes a coroutine yielding this on the next frame).</summary>
-		internal void Wait() { task.Wait(); }
+		internal void Wait() { if (disposed) throw new ObjectDisposedException("WWW"); task.Wait(); }
+
+		/// <summary>Releases the request; reading it afterwards throws, as the engine's does.</summary>
+		public void Dispose() { disposed = true; }
 
 		public string text { get { Wait(); return body ?? ""; } }
 		public string error { get { Wait(); return failure; } }
