@@ -779,6 +779,19 @@ public class GarageController : MonoBehaviour
 		}
 	}
 
+	/// <summary>
+	/// The colour a shared material had when the garage or the bike loader first met it, before
+	/// any bike's paint changed it.
+	/// </summary>
+	public static Color BaseColor(Material mat)
+	{
+		if (!baseColors.ContainsKey (mat)) {
+			baseColors [mat] = mat.color;
+		}
+		return baseColors [mat];
+	}
+	static Dictionary<Material, Color> baseColors = new Dictionary<Material, Color> ();
+
 	public void LoadBikeObject()
 	{
 		bikeObj = MainmenuManager.bikePurchaseList[bikeNo];
@@ -813,14 +826,15 @@ public class GarageController : MonoBehaviour
 		} else {
 			tankMat = getChildGameObject (bikeList[bikeObj.bikeTypeNo], "tank_0").GetComponent<Renderer> ().sharedMaterial;
 		}
-		// prev values are captured from the materials before any saved colour is applied, then
-		// overwritten below by the saved colours. RefreshColor puts them back to undo an unbought
-		// preview.
+		// prev colours are each material's own colour, from before any bike's paint, put back on
+		// the material here and then overwritten below by the saved colours. RefreshColor puts
+		// them back to undo an unbought preview.
 		prevTankTexture = tankMat.mainTexture;
+		prevTankColor = BaseColor (tankMat);
 		RimMat = getChildGameObject (bikeList[bikeObj.bikeTypeNo], "Rear_Wheel").GetComponent<Renderer> ().sharedMaterials [1];
 		prevRimTexture = RimMat.mainTexture;
 		swingArmMat = getChildGameObject (bikeList[bikeObj.bikeTypeNo], "swing_arm").GetComponent<Renderer> ().sharedMaterial;
-		prevSwingArmColor = swingArmMat.color;
+		prevSwingArmColor = swingArmMat.color = BaseColor (swingArmMat);
 		if(bikeObj.bikeTypeNo != 2)
 		{
 			frameMat = getChildGameObject (bikeList[bikeObj.bikeTypeNo], "Body_mesh").GetComponent<Renderer> ().sharedMaterials [7];
@@ -829,9 +843,9 @@ public class GarageController : MonoBehaviour
 		{
 			frameMat = getChildGameObject (bikeList[bikeObj.bikeTypeNo], "Body_mesh").GetComponent<Renderer> ().sharedMaterials [5];
 		}
-		prevFrameColor = frameMat.color;
+		prevFrameColor = frameMat.color = BaseColor (frameMat);
 		cageMat = getChildGameObject (bikeList[bikeObj.bikeTypeNo], "Cage_1").GetComponent<Renderer> ().sharedMaterial;
-		prevCageColor = cageMat.color;
+		prevCageColor = cageMat.color = BaseColor (cageMat);
 		if (bikeObj.bikeTypeNo == 0) {
 			springMat = getChildGameObject(bikeList[bikeObj.bikeTypeNo], "Body_mesh").GetComponent<Renderer>().sharedMaterials[8];
 		} else if (bikeObj.bikeTypeNo == 1) {
@@ -839,28 +853,28 @@ public class GarageController : MonoBehaviour
 		} else {
 			springMat = getChildGameObject(bikeList[bikeObj.bikeTypeNo], "Body_mesh").GetComponent<Renderer>().sharedMaterials[0];
 		}
-		prevSpringColor = springMat.color;
+		prevSpringColor = springMat.color = BaseColor (springMat);
 		handleMat = getChildGameObject(bikeList[bikeObj.bikeTypeNo], "handel_0").GetComponent<Renderer>().sharedMaterials[0];
-		prevHandleColor = handleMat.color;
+		prevHandleColor = handleMat.color = BaseColor (handleMat);
 		twelsbarMat = getChildGameObject(bikeList[bikeObj.bikeTypeNo], "12s_bar_1").GetComponent<Renderer>().sharedMaterial;
-		prevTwelsBarColor = twelsbarMat.color;
+		prevTwelsBarColor = twelsbarMat.color = BaseColor (twelsbarMat);
 		subcageMat = getChildGameObject(bikeList[bikeObj.bikeTypeNo], "stunt_sub_cage").GetComponent<Renderer>().sharedMaterial;
-		prevSubCageColor = subcageMat.color;
+		prevSubCageColor = subcageMat.color = BaseColor (subcageMat);
 		if (bikeObj.bikeTypeNo == 1) {
 			visorGlassMat = getChildGameObject (bikeList[bikeObj.bikeTypeNo], "fairing_top").GetComponent<Renderer> ().sharedMaterial;
 		} else {
 			visorGlassMat = getChildGameObject (bikeList[bikeObj.bikeTypeNo], "fairing_visor").GetComponent<Renderer> ().sharedMaterial;
 		}
-		prevvisorGlassColor = visorGlassMat.color;
+		prevvisorGlassColor = visorGlassMat.color = BaseColor (visorGlassMat);
 		// midfairingMat is assigned only for type 0 and radiatorMat only for the other types. The
 		// paint buttons that use them are toggled by type further down, so only the one assigned
 		// for this bike is reachable.
 		if (bikeObj.bikeTypeNo == 0) {
 			midfairingMat = getChildGameObject (bikeList[0], "fairing_bottom").GetComponent<Renderer> ().sharedMaterials [1];
-			prevMidFairingColor = midfairingMat.color;
+			prevMidFairingColor = midfairingMat.color = BaseColor (midfairingMat);
 		} else {
 			radiatorMat = getChildGameObject (bikeList[bikeObj.bikeTypeNo], "radiator_1").GetComponent<Renderer> ().sharedMaterial;
-			prevRadiatorColor = radiatorMat.color;
+			prevRadiatorColor = radiatorMat.color = BaseColor (radiatorMat);
 		}
 
 
@@ -4008,7 +4022,7 @@ public class GarageController : MonoBehaviour
 		// While this is true, ToMainMenu refuses to leave the scene. Every path that gets a reply
 		// clears it before parsing.
 		updatingProgressed = true;
-		string encoded_string = "{\"bikeno\":" + bikeno + ",\"biketypeno\":" + bikeType + ",\"column\":\"" + col + "\",\"value\":" + value + ",\"prevvalue\":" + prevVal + ",\"healthdecrate\":" + healthdecrate + "}";
+		string encoded_string = "{\"bikeno\":" + bikeno + ",\"biketypeno\":" + bikeType + ",\"column\":\"" + col + "\",\"value\":" + value + ",\"prevvalue\":" + prevVal + ",\"healthdecrate\":" + healthdecrate.ToString (CultureInfo.InvariantCulture) + "}";
 		byte[] encoded_string_bytes = Encoding.ASCII.GetBytes(encoded_string.ToCharArray());		
 
 		Dictionary<string,string> headers = new Dictionary<string, string>();
@@ -4034,7 +4048,7 @@ public class GarageController : MonoBehaviour
 				// becomes 45, while a reply Cash of "1200" replaces the balance outright.
 				bikeObj.bikeAstetic += int.Parse((string)json_data["bikeAstetic"]);
 				bikeObj.bikeSpeed += int.Parse((string)json_data["bikeSpeed"]);
-				bikeObj.healthDecRate = float.Parse((string)json_data["healthDecRate"]);
+				bikeObj.healthDecRate = float.Parse((string)json_data["healthDecRate"], CultureInfo.InvariantCulture);
 				MainmenuManager.cash = int.Parse((string)json_data["Cash"]);
 				cashText.text = MainmenuManager.cash.ToString();
 				couponText.text = MainmenuManager.coupen.ToString ();
@@ -4161,8 +4175,9 @@ public class GarageController : MonoBehaviour
 				CheckNotification.notiMsg = "Can't connect to server please try again later";
 			}
 		}
-		// Runs after both the error path and the reply path, so the loading overlay closes either
-		// way.
+		// Runs after both the error path and the reply path, so the request is released and the
+		// loading overlay closes either way.
+		www.Dispose ();
 		instalation_loading.SetActive (false);
 	}
 
@@ -4174,7 +4189,7 @@ public class GarageController : MonoBehaviour
 	IEnumerator BikeUpdateString(int bikeno, int bikeType, string col, string value, string prevVal, float healthdecrate) {
 		instalation_loading.SetActive (true);
 		updatingProgressed = true;
-		string encoded_string = "{\"bikeno\":" + bikeno + ",\"biketypeno\":" + bikeType + ",\"column\":\"" + col + "\",\"value\":\"" + value + "\",\"prevvalue\":\"" + prevVal + "\",\"healthdecrate\":" + healthdecrate + "}";
+		string encoded_string = "{\"bikeno\":" + bikeno + ",\"biketypeno\":" + bikeType + ",\"column\":\"" + col + "\",\"value\":\"" + value + "\",\"prevvalue\":\"" + prevVal + "\",\"healthdecrate\":" + healthdecrate.ToString (CultureInfo.InvariantCulture) + "}";
 		byte[] encoded_string_bytes = Encoding.ASCII.GetBytes(encoded_string.ToCharArray());		
 		Dictionary<string,string> headers = new Dictionary<string, string>();
 		headers.Add("Content-Type", "application/json");
@@ -4191,7 +4206,7 @@ public class GarageController : MonoBehaviour
 			if(json_data["result"].ToString().Contains("success")) {
 				bikeObj.bikeAstetic += int.Parse((string)json_data["bikeAstetic"]);
 				bikeObj.bikeSpeed += int.Parse((string)json_data["bikeSpeed"]);
-				bikeObj.healthDecRate = float.Parse((string)json_data["healthDecRate"]);
+				bikeObj.healthDecRate = float.Parse((string)json_data["healthDecRate"], CultureInfo.InvariantCulture);
 				MainmenuManager.cash = int.Parse((string)json_data["Cash"]);
 				cashText.text = MainmenuManager.cash.ToString();
 				couponText.text = MainmenuManager.coupen.ToString ();
@@ -4282,6 +4297,7 @@ public class GarageController : MonoBehaviour
 				CheckNotification.notiMsg = "Can't connect to server please try again later";
 			}
 		}
+		www.Dispose ();
 		instalation_loading.SetActive (false);
 	}
 
@@ -4343,6 +4359,7 @@ public class GarageController : MonoBehaviour
 				CheckNotification.notiMsg = "Can't connect to server please try again later";
 			}
 		}
+		www.Dispose ();
 		instalation_loading.SetActive (false);
 	}
 	#endregion

@@ -844,7 +844,9 @@ public class LoderClass : MonoBehaviour
     /// Caches each part's shared material from the bike in bikeList[bikeObj.bikeTypeNo], applies
     /// the wraps and colours, swaps the parts, and then shows only that bike. The material cache
     /// must come before the colour loading, because ColorPicker writes to these fields. Each prev*
-    /// value stores the colour or texture present before this load.
+    /// texture is the one present before this load; each prev* colour is the material's own colour
+    /// from before any bike's paint, put back on the material so that a part with no saved colour
+    /// shows it.
     /// </summary>
     public void LoadBikeObject()
     {
@@ -857,12 +859,13 @@ public class LoderClass : MonoBehaviour
             tankMat = getChildGameObject(bikeList[bikeObj.bikeTypeNo], "tank_0").GetComponent<Renderer>().sharedMaterial;
         }
         prevTankTexture = tankMat.mainTexture;
+        prevTankColor = tankMat.color = GarageController.BaseColor(tankMat);
 
         RimMat = getChildGameObject(bikeList[bikeObj.bikeTypeNo], "Rear_Wheel").GetComponent<Renderer>().sharedMaterials[1];
         prevRimTexture = RimMat.mainTexture;
 
         swingArmMat = getChildGameObject(bikeList[bikeObj.bikeTypeNo], "swing_arm").GetComponent<Renderer>().sharedMaterial;
-        prevSwingArmColor = swingArmMat.color;
+        prevSwingArmColor = swingArmMat.color = GarageController.BaseColor(swingArmMat);
 
         // The frame material slot on Body_mesh differs by model: slot 5 for type 2 and slot 7 for
         // the others.
@@ -874,10 +877,10 @@ public class LoderClass : MonoBehaviour
         {
             frameMat = getChildGameObject(bikeList[bikeObj.bikeTypeNo], "Body_mesh").GetComponent<Renderer>().sharedMaterials[5];
         }
-        prevFrameColor = frameMat.color;
+        prevFrameColor = frameMat.color = GarageController.BaseColor(frameMat);
 
         cageMat = getChildGameObject(bikeList[bikeObj.bikeTypeNo], "Cage_1").GetComponent<Renderer>().sharedMaterial;
-        prevCageColor = cageMat.color;
+        prevCageColor = cageMat.color = GarageController.BaseColor(cageMat);
 
         // The spring material sits in a different Body_mesh slot for each model: 8 for type 0, 5
         // for type 1 and 0 for type 2.
@@ -893,16 +896,16 @@ public class LoderClass : MonoBehaviour
         {
             springMat = getChildGameObject(bikeList[bikeObj.bikeTypeNo], "Body_mesh").GetComponent<Renderer>().sharedMaterials[0];
         }
-        prevSpringColor = springMat.color;
+        prevSpringColor = springMat.color = GarageController.BaseColor(springMat);
 
         handleMat = getChildGameObject(bikeList[bikeObj.bikeTypeNo], "handel_0").GetComponent<Renderer>().sharedMaterials[0];
-        prevHandleColor = handleMat.color;
+        prevHandleColor = handleMat.color = GarageController.BaseColor(handleMat);
 
         twelsbarMat = getChildGameObject(bikeList[bikeObj.bikeTypeNo], "12s_bar_1").GetComponent<Renderer>().sharedMaterial;
-        prevTwelsBarColor = twelsbarMat.color;
+        prevTwelsBarColor = twelsbarMat.color = GarageController.BaseColor(twelsbarMat);
 
         subcageMat = getChildGameObject(bikeList[bikeObj.bikeTypeNo], "stunt_sub_cage").GetComponent<Renderer>().sharedMaterial;
-        prevSubCageColor = subcageMat.color;
+        prevSubCageColor = subcageMat.color = GarageController.BaseColor(subcageMat);
 
         // On type 1 the visor colour lives on fairing_top; the other types use fairing_visor.
         if (bikeObj.bikeTypeNo == 1)
@@ -913,19 +916,19 @@ public class LoderClass : MonoBehaviour
         {
             visorGlassMat = getChildGameObject(bikeList[bikeObj.bikeTypeNo], "fairing_visor").GetComponent<Renderer>().sharedMaterial;
         }
-        prevvisorGlassColor = visorGlassMat.color;
+        prevvisorGlassColor = visorGlassMat.color = GarageController.BaseColor(visorGlassMat);
 
         // Type 0 has a mid-fairing colour, as slot 1 of fairing_bottom, and no radiator material;
         // types 1 and 2 have a radiator material instead.
         if (bikeObj.bikeTypeNo == 0)
         {
             midfairingMat = getChildGameObject(bikeList[0], "fairing_bottom").GetComponent<Renderer>().sharedMaterials[1];
-            prevMidFairingColor = midfairingMat.color;
+            prevMidFairingColor = midfairingMat.color = GarageController.BaseColor(midfairingMat);
         }
         else
         {
             radiatorMat = getChildGameObject(bikeList[bikeObj.bikeTypeNo], "radiator_1").GetComponent<Renderer>().sharedMaterial;
-            prevRadiatorColor = radiatorMat.color;
+            prevRadiatorColor = radiatorMat.color = GarageController.BaseColor(radiatorMat);
         }
 
         // GraphicsChange dispatches on graphicsPartsSelected, so it is set before each call: 0
@@ -1397,5 +1400,6 @@ public class LoderClass : MonoBehaviour
                 oppBikernd.SetActive(true);
             }
         }
+        www.Dispose();
     }
 }

@@ -114,26 +114,34 @@ public class TestSaveBike : MonoBehaviour {
 
 	public void changeFairing(int fairNo)
 	{
-		// Each level switches on the lower levels' pieces plus one more; other values change
-		// nothing.
+		// Each level switches on the lower levels' pieces plus one more, and off the pieces of the
+		// higher levels; other values change nothing.
 		switch(fairNo)
 		{
 			case 0:
-			// Level 0 hides only the bottom piece and leaves the rest as they are.
 			getChildGameObject(bike, "Fairing Bottom").SetActive(false);
+			getChildGameObject(bike, "Fairing MID").SetActive(false);
+			getChildGameObject(bike, "Faring TOP").SetActive(false);
+			getChildGameObject(bike, "Visor").SetActive(false);
 			break;
 			case 1:
 			getChildGameObject(bike, "Fairing Bottom").SetActive(true);
+			getChildGameObject(bike, "Fairing MID").SetActive(false);
+			getChildGameObject(bike, "Faring TOP").SetActive(false);
+			getChildGameObject(bike, "Visor").SetActive(false);
 			break;
 			case 2:
 			getChildGameObject(bike, "Fairing Bottom").SetActive(true);
 			getChildGameObject(bike, "Fairing MID").SetActive(true);
+			getChildGameObject(bike, "Faring TOP").SetActive(false);
+			getChildGameObject(bike, "Visor").SetActive(false);
 			break;
 			case 3:
 			getChildGameObject(bike, "Fairing Bottom").SetActive(true);
 			getChildGameObject(bike, "Fairing MID").SetActive(true);
 			// Names match exactly, so this keeps the scene's spelling "Faring".
 			getChildGameObject(bike, "Faring TOP").SetActive(true);
+			getChildGameObject(bike, "Visor").SetActive(false);
 			break;
 			case 4:
 			getChildGameObject(bike, "Fairing Bottom").SetActive(true);

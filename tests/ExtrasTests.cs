@@ -119,9 +119,11 @@ public class ExtrasTests : GameTest
 		test.changeFairing(3);
 		Assert.Equal("Fairing Bottom,Fairing MID,Faring TOP", Shown());
 		test.changeFairing(0);
-		Assert.Equal("Fairing MID,Faring TOP", Shown());
+		Assert.Equal("", Shown());
 		test.changeFairing(4);
 		Assert.Equal("Fairing Bottom,Fairing MID,Faring TOP,Visor", Shown());
+		test.changeFairing(2);
+		Assert.Equal("Fairing Bottom,Fairing MID", Shown());
 		Assert.DoesNotContain(test.bikeList[0].GetComponentsInChildren<Transform>(), t => t.childCount == 0);
 
 		string file = Path.Combine(Application.persistentDataPath, SaveLoad.fileName);

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Linq;
 using System.Threading;
 using UnityEngine;
@@ -23,6 +24,8 @@ public class GarageTests : GameTest
 	public void OpeningShowsTheOwnedBikeAndBrowsingStopsAtTheEnds()
 	{
 		PlayerPrefs.SetInt("toGarage", 1);
+		SignedIn();
+		MainmenuManager.bikePurchaseList[0].bodyWrapClr = "0066FFFF";
 		GarageController garage = Open();
 		Assert.Equal(new[] { "1", "80%", "160", "12" }, new[] { garage.bikeNoText.text, garage.bikeHealth.text, garage.bikeSpeed.text, garage.bikeAsthetic.text });
 		Assert.Equal(new[] { true, false, false }, garage.bikeList.Select(b => b.activeSelf));
@@ -36,6 +39,19 @@ public class GarageTests : GameTest
 		Assert.True(garage.extraParts.activeSelf);
 		Assert.Equal(2, PlayerPrefs.GetInt("toGarage"));
 
+		// A bike of the same model with no saved frame or body colour shows the materials' own colours.
+		BikeObject plain = MainmenuManager.bikePurchaseList[1];
+		plain.bikeTypeNo = 0;
+		plain.frameClr = "";
+		plain.bodyWrapsTexNo = 0;
+		plain.bodyWrapClr = "null";
+		garage.BikeSelectNext();
+		Renderer body = garage.getChildGameObject(garage.bikeList[0], "Body_mesh").GetComponent<Renderer>();
+		Assert.Equal(new Color(1, 1, 1, 1), body.sharedMaterials[7].color);
+		Assert.Equal(new Color(1, 1, 1, 1), body.sharedMaterial.color);
+		garage.BikeSelectPrev();
+		Assert.Equal((Color)new Color32(0xFF, 0x64, 0, 255), body.sharedMaterials[7].color);
+		Assert.Equal((Color)new Color32(0, 0x66, 0xFF, 255), body.sharedMaterial.color);
 		garage.BikeSelectPrev();
 		Assert.Equal("1", garage.bikeNoText.text);
 		garage.BikeSelectNext();
@@ -93,11 +109,20 @@ public class GarageTests : GameTest
 		garage.changeCage(1);
 		garage.InsallButton();
 		Assert.Equal("ACCEPT INSTALL", garage.installButtonText.text);
-		garage.InsallButton();
-		garage.ToMainMenu();
-		Assert.Equal("Installation is in progress. Please wait", CheckNotification.notiMsg);
-		Host.Frame();
+		// On a device whose locale writes decimals with a comma, the decay rate goes and comes back whole.
+		CultureInfo culture = CultureInfo.CurrentCulture;
+		CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+		try
+		{
+			garage.InsallButton();
+			garage.ToMainMenu();
+			Assert.Equal("Installation is in progress. Please wait", CheckNotification.notiMsg);
+			Host.Frame();
+		}
+		finally { CultureInfo.CurrentCulture = culture; }
 		Assert.Equal("Garage", Host.ActiveScene);
+		Assert.Equal(0.25, (double)server.Profile["BikeDetails"][0]["healthDecRate"], 3);
+		Assert.Equal(0.25f, garage.bikeObj.healthDecRate);
 		Assert.Equal(1, MainmenuManager.bikePurchaseList[0].cageNo);
 		Assert.Equal(1, (int)server.Profile["BikeDetails"][0]["cageNo"]);
 		Assert.Equal(2400, MainmenuManager.cash);

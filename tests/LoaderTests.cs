@@ -116,12 +116,15 @@ public class LoaderTests : GameTest
 		loader.ColorPicker(new Color(1, 0, 0));
 		Assert.Equal(new Color(1, 0, 0), loader.getChildGameObject(loader.bikeList[1], "Cage_1").GetComponent<Renderer>().sharedMaterial.color);
 
-		// A fourth owned bike of a type already seen.
-		MainmenuManager.bikePurchaseList.Add(JsonUtility.FromJson<BikeObject>(JsonUtility.ToJson(MainmenuManager.bikePurchaseList[0])));
+		// A fourth owned bike of a type already seen, with no saved frame colour: the material's own.
+		BikeObject fourth = JsonUtility.FromJson<BikeObject>(JsonUtility.ToJson(MainmenuManager.bikePurchaseList[0]));
+		fourth.frameClr = null;
+		MainmenuManager.bikePurchaseList.Add(fourth);
 		loader.UpMyBike();
 		loader.UpMyBike();
 		Assert.Equal(3, MainmenuManager.storyModeBike);
 		Assert.Equal(new[] { loader.bikeList[0] }, Shown(loader));
+		Assert.Equal(new Color(1, 1, 1, 1), Frame(loader, 0));
 	}
 
 	[Fact]
