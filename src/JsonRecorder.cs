@@ -74,6 +74,9 @@ public class JsonRecorder : MonoBehaviour {
 	{
 		recordtStarted = true;
 		recordInputList.Clear ();
+		timeTorecord = 0;
+		iList.Clear ();
+		rotation.Clear ();
 		staticTime = Time.time;
 		// Samples every speedForrec seconds until recordToList cancels itself.
 		InvokeRepeating("recordToList", 0f, speedForrec);
@@ -208,6 +211,7 @@ public class JsonRecorder : MonoBehaviour {
 		yield return www;
 		if (www.error != null)
 		{
+			WWWErrorHandler.InternetIssue (www.error);
 		}
 		else 
 		{
@@ -379,6 +383,7 @@ public class JsonRecorder : MonoBehaviour {
 		yield return www;
 		if (www.error != null)
 		{
+			WWWErrorHandler.InternetIssue (www.error);
 		}
 
 

@@ -46,6 +46,17 @@ public class RecordingTests : GameTest
 		Assert.Equal(new[] { -1, 0, 2, 12, -1 }, tricks.Where((t, i) => i == 0 || t != tricks[i - 1]));
 		Assert.InRange(events.Sum(e => (float)e["time"]), 3, 5);
 		Assert.True(events.Count <= samples.Count / 10);
+
+		// A second recording starts over, with its own clock and samples.
+		string first = SignedIn().LastRide;
+		Vector3 again = ride.controller.body.transform.position;
+		recorder.recordButtonPressed();
+		ride.Run(1);
+		Assert.Equal(first, SignedIn().LastRide);
+		ride.Run(60.2f);
+		samples = (JArray)JArray.Parse(SignedIn().LastRide)[1];
+		Assert.InRange(samples.Count, 1499 * 10, 1501 * 10);
+		Assert.Equal(again, At(samples[0]));
 	}
 
 	[Fact]
