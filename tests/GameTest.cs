@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using StandIns;
@@ -78,6 +79,15 @@ public abstract class GameTest : IDisposable
 		MainmenuManager.gameMode = mode;
 		Load("Ride");
 		return GameObject.Find("MCParent") ? new RidePhysics() : null;
+	}
+
+	/// <summary>Runs the steps as on a device set to the locale, then puts the test's locale back.</summary>
+	protected static void InLocale(string name, Action steps)
+	{
+		CultureInfo culture = CultureInfo.CurrentCulture;
+		CultureInfo.CurrentCulture = new CultureInfo(name);
+		try { steps(); }
+		finally { CultureInfo.CurrentCulture = culture; }
 	}
 
 	public virtual void Dispose()

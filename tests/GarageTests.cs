@@ -1,4 +1,3 @@
-using System.Globalization;
 using System.Linq;
 using System.Threading;
 using UnityEngine;
@@ -110,16 +109,13 @@ public class GarageTests : GameTest
 		garage.InsallButton();
 		Assert.Equal("ACCEPT INSTALL", garage.installButtonText.text);
 		// On a device whose locale writes decimals with a comma, the decay rate goes and comes back whole.
-		CultureInfo culture = CultureInfo.CurrentCulture;
-		CultureInfo.CurrentCulture = new CultureInfo("de-DE");
-		try
+		InLocale("de-DE", () =>
 		{
 			garage.InsallButton();
 			garage.ToMainMenu();
 			Assert.Equal("Installation is in progress. Please wait", CheckNotification.notiMsg);
 			Host.Frame();
-		}
-		finally { CultureInfo.CurrentCulture = culture; }
+		});
 		Assert.Equal("Garage", Host.ActiveScene);
 		Assert.Equal(0.25, (double)server.Profile["BikeDetails"][0]["healthDecRate"], 3);
 		Assert.Equal(0.25f, garage.bikeObj.healthDecRate);

@@ -1,4 +1,3 @@
-using System.Globalization;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
@@ -60,10 +59,7 @@ public class ResultsTests : GameTest
 		Assert.False(MainmenuManager.continueStory);
 
 		// A device whose locale writes decimals with a comma still sends valid JSON.
-		CultureInfo culture = CultureInfo.CurrentCulture;
-		CultureInfo.CurrentCulture = new CultureInfo("de-DE");
-		try { Continue(ride.controller.ContinueAfterFinish); }
-		finally { CultureInfo.CurrentCulture = culture; }
+		InLocale("de-DE", () => Continue(ride.controller.ContinueAfterFinish));
 		Assert.Equal(0.2, (double)SignedIn().Profile["LastBikeHealth"], 3);
 		Assert.Equal(4, (int)SignedIn().Profile["Run"]);
 		Assert.Equal(2500 + score / 250, MainmenuManager.cash);
