@@ -89,12 +89,12 @@ public class CrashChallengerScript : MonoBehaviour {
 			json_data = JSON.Parse(www.text);
 			if(((json_data["result"]).ToString()).Contains("success"))
 			{
-				MainmenuManager.cash = int.Parse((string)json_data ["Cash"]);
-				StoryModeScript.runNo =int.Parse((string)json_data ["Run"]);
-				MainmenuManager.coupen=int.Parse((string)json_data ["Coupon"]);
-				MainmenuManager.xpLevel =int.Parse((string)json_data ["ExpLevel"]);
-				MainmenuManager.xpPoint=int.Parse((string)json_data ["ExpPoint"]);
-				MainmenuManager.chalengeComplete=int.Parse((string)json_data ["ChallengeCompleted"]);
+				MainmenuManager.cash = int.Parse(json_data ["Cash"]);
+				StoryModeScript.runNo =int.Parse(json_data ["Run"]);
+				MainmenuManager.coupen=int.Parse(json_data ["Coupon"]);
+				MainmenuManager.xpLevel =int.Parse(json_data ["ExpLevel"]);
+				MainmenuManager.xpPoint=int.Parse(json_data ["ExpPoint"]);
+				MainmenuManager.chalengeComplete=int.Parse(json_data ["ChallengeCompleted"]);
 			}else{
 				CheckNotification.notiMsg = "Can't connect to server";
 			}

@@ -4046,10 +4046,10 @@ public class GarageController : MonoBehaviour
 				// The server sends aesthetic and speed as amounts to add, but the decay rate and
 				// the cash balance as new totals. For example, bikeSpeed 40 with a reply of "5"
 				// becomes 45, while a reply Cash of "1200" replaces the balance outright.
-				bikeObj.bikeAstetic += int.Parse((string)json_data["bikeAstetic"]);
-				bikeObj.bikeSpeed += int.Parse((string)json_data["bikeSpeed"]);
-				bikeObj.healthDecRate = float.Parse((string)json_data["healthDecRate"], CultureInfo.InvariantCulture);
-				MainmenuManager.cash = int.Parse((string)json_data["Cash"]);
+				bikeObj.bikeAstetic += int.Parse(json_data["bikeAstetic"]);
+				bikeObj.bikeSpeed += int.Parse(json_data["bikeSpeed"]);
+				bikeObj.healthDecRate = float.Parse(json_data["healthDecRate"], CultureInfo.InvariantCulture);
+				MainmenuManager.cash = int.Parse(json_data["Cash"]);
 				cashText.text = MainmenuManager.cash.ToString();
 				couponText.text = MainmenuManager.coupen.ToString ();
 				// Only the listed columns change a part number on bikeObj. A column with no case
@@ -4204,10 +4204,10 @@ public class GarageController : MonoBehaviour
 			json_data = JSON.Parse(www.text);
 			updatingProgressed = false;		
 			if(json_data["result"].ToString().Contains("success")) {
-				bikeObj.bikeAstetic += int.Parse((string)json_data["bikeAstetic"]);
-				bikeObj.bikeSpeed += int.Parse((string)json_data["bikeSpeed"]);
-				bikeObj.healthDecRate = float.Parse((string)json_data["healthDecRate"], CultureInfo.InvariantCulture);
-				MainmenuManager.cash = int.Parse((string)json_data["Cash"]);
+				bikeObj.bikeAstetic += int.Parse(json_data["bikeAstetic"]);
+				bikeObj.bikeSpeed += int.Parse(json_data["bikeSpeed"]);
+				bikeObj.healthDecRate = float.Parse(json_data["healthDecRate"], CultureInfo.InvariantCulture);
+				MainmenuManager.cash = int.Parse(json_data["Cash"]);
 				cashText.text = MainmenuManager.cash.ToString();
 				couponText.text = MainmenuManager.coupen.ToString ();
 				if (col != null) {
@@ -4325,7 +4325,7 @@ public class GarageController : MonoBehaviour
 			// Aesthetic, speed and decay rate are not read here; only the cash balance comes back
 			// for rider items.
 			if(json_data["result"].ToString().Contains("success")) {
-				MainmenuManager.cash = int.Parse((string)json_data["Cash"]);
+				MainmenuManager.cash = int.Parse(json_data["Cash"]);
 				cashText.text = MainmenuManager.cash.ToString();
 				couponText.text = MainmenuManager.coupen.ToString ();
 				if (col != null) {

@@ -564,7 +564,7 @@ public class Motorcycle_Controller : MonoBehaviour
 			temScoreText.text = "0";
 		}
 		if (MainmenuManager.gameMode != 11) {
-			lastMapProgress = (float)body.transform.parent.localPosition.x / (float)mapLength;
+			lastMapProgress = body.transform.parent.localPosition.x / (float)mapLength;
 			mapProgress = GameObject.Find ("MapProgress").GetComponent<Image> ();
 		}
 		if (MainmenuManager.gameMode >= 10) {
@@ -912,16 +912,15 @@ public class Motorcycle_Controller : MonoBehaviour
 						xpLevelForSend = MainmenuManager.xpLevel;
 						xpPointForSend = MainmenuManager.xpPoint;
 						GameObject.Find ("Reward").GetComponent<Text> ().text = "$" + reward;
-						int xpLeveltemp = score;
-						int xpLevel = xpPointForSend + xpLeveltemp / (xpLevelForSend * 100);
-						xpPointForSend = xpLevel;
-						if (xpLevel >= xpLevelForSend * 100) {
-							for (; xpLevel >= xpLevelForSend * 100; xpLevel = xpPointForSend) {
+						int xpPoint = xpPointForSend + score / (xpLevelForSend * 100);
+						xpPointForSend = xpPoint;
+						if (xpPoint >= xpLevelForSend * 100) {
+							while (xpPoint >= xpLevelForSend * 100) {
 
 								xpLevelForSend++;
-								if (xpLevel - xpLevelForSend * 100 >= 0)
-									xpPointForSend = xpLevel - xpLevelForSend * 100;
-
+								if (xpPoint - xpLevelForSend * 100 >= 0)
+									xpPointForSend = xpPoint - xpLevelForSend * 100;
+								xpPoint = xpPointForSend;
 							}
 						}
 						GameObject.Find ("XpProgress_Finish").GetComponent<Image> ().fillAmount = ((float)xpPointForSend) / ((float)(xpLevelForSend * 100));
@@ -1150,7 +1149,7 @@ public class Motorcycle_Controller : MonoBehaviour
 				}
 			}
 			if (MainmenuManager.gameMode != 11) {
-				mapProgress.fillAmount = lastMapProgress + (float)body.transform.localPosition.x / (float)mapLength;
+				mapProgress.fillAmount = lastMapProgress + body.transform.localPosition.x / (float)mapLength;
 			}
 
 			if (throttleON) {

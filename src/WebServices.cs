@@ -74,28 +74,28 @@ public class WebServices : MonoBehaviour {
 						case 0:
 							cookie = kAPIHeaders [0];
 							if(ServerMessageType==1002 && ServerMessageEdit!=messageLenght){
-								string serverStr = (string)serverMessage[2];
+								string serverStr = serverMessage[2];
 								SHOWSERVERMESSAGE(serverStr);
 							}
-							MainmenuManager.xpLevel = int.Parse((string)json_data ["ExpLevel"]);
-							MainmenuManager.xpPoint = int.Parse((string)json_data ["ExpPoint"]);
-							StoryModeScript.runNo = int.Parse((string)json_data ["Run"]);
-							MainmenuManager.chalengeComplete = int.Parse((string)json_data ["ChallengeCompleted"]);
-							MainmenuManager.chalengerNumber = int.Parse((string)json_data ["ChallengerNo"]);
-							MainmenuManager.cash = int.Parse((string)json_data ["Cash"]);
-							MainmenuManager.coupen = int.Parse((string)json_data ["Coupon"]);
-							MainmenuManager.outfitNum = int.Parse((string)json_data ["OutFitNum"]);
-							MainmenuManager.helmetNum = int.Parse((string)json_data ["HelmetNo"]);
-							MainmenuManager.ffAttachNum = int.Parse((string)json_data ["FFAttachNo"]);
-							MainmenuManager.motoAttachNum = int.Parse((string)json_data ["MotorAttachNo"]);
-							StoryModeScript.unlockListCount = int.Parse((string)json_data ["UnlockedItems"]);
-							MainmenuManager.challengeLongestStoppie = int.Parse((string)json_data ["LongestStoppie"]);
-							MainmenuManager.gyroValue = int.Parse((string)json_data ["GyroValue"]);
-							MainmenuManager.adRemoved = int.Parse((string)json_data ["AdsRemove"]);
+							MainmenuManager.xpLevel = int.Parse(json_data ["ExpLevel"]);
+							MainmenuManager.xpPoint = int.Parse(json_data ["ExpPoint"]);
+							StoryModeScript.runNo = int.Parse(json_data ["Run"]);
+							MainmenuManager.chalengeComplete = int.Parse(json_data ["ChallengeCompleted"]);
+							MainmenuManager.chalengerNumber = int.Parse(json_data ["ChallengerNo"]);
+							MainmenuManager.cash = int.Parse(json_data ["Cash"]);
+							MainmenuManager.coupen = int.Parse(json_data ["Coupon"]);
+							MainmenuManager.outfitNum = int.Parse(json_data ["OutFitNum"]);
+							MainmenuManager.helmetNum = int.Parse(json_data ["HelmetNo"]);
+							MainmenuManager.ffAttachNum = int.Parse(json_data ["FFAttachNo"]);
+							MainmenuManager.motoAttachNum = int.Parse(json_data ["MotorAttachNo"]);
+							StoryModeScript.unlockListCount = int.Parse(json_data ["UnlockedItems"]);
+							MainmenuManager.challengeLongestStoppie = int.Parse(json_data ["LongestStoppie"]);
+							MainmenuManager.gyroValue = int.Parse(json_data ["GyroValue"]);
+							MainmenuManager.adRemoved = int.Parse(json_data ["AdsRemove"]);
 
 							if (json_data ["BikeDetails"] != null) {
 								for (int i = 0; i < json_data ["BikeDetails"].Count; i++) {
-									MainmenuManager.bikePurchaseList.Add ((BikeObject)JsonUtility.FromJson<BikeObject> (json_data ["BikeDetails"] [i].ToString ()));
+									MainmenuManager.bikePurchaseList.Add (JsonUtility.FromJson<BikeObject> (json_data ["BikeDetails"] [i].ToString ()));
 								}
 							}
 							MainmenuManager.storyModeBike = PlayerPrefs.GetInt ("storyModeBike", 0);
@@ -113,7 +113,7 @@ public class WebServices : MonoBehaviour {
 							break;
 						case 1004:
 							login_status=false;
-							string serverStr1 = (string)serverMessage[2];
+							string serverStr1 = serverMessage[2];
 							SHOWSERVERMESSAGE(serverStr1);
 							break;
 						default:
