@@ -180,7 +180,7 @@ public static class Program
 
 	static void Ride()
 	{
-		MainmenuManager.gameMode = 10;
+		MainmenuManager.gameMode = GameMode.career;
 		Load("Ride");
 		Host.Frame();
 		RidePhysics ride = new RidePhysics();
@@ -314,7 +314,7 @@ public static class Program
 		Host.Run(5);
 		Say("loader", "mode 14 after 5 s: intro camera " + GameObject.Find("Loader").GetComponent<LoderClass>().introCam.activeSelf + ", replay "
 			+ GameObject.Find("Body").GetComponent<ReadRecorder>().enabled);
-		MainmenuManager.gameMode = 10;
+		MainmenuManager.gameMode = GameMode.career;
 	}
 
 	static GamePlayManager Screen { get { return GameObject.Find("GamePlayManager").GetComponent<GamePlayManager>(); } }
@@ -435,7 +435,7 @@ public static class Program
 
 	static void Recording(GameServer server)
 	{
-		MainmenuManager.gameMode = 10;
+		MainmenuManager.gameMode = GameMode.career;
 		Load("Ride");
 		RidePhysics ride = new RidePhysics();
 		Motorcycle_Controller mc = ride.controller;
@@ -469,7 +469,7 @@ public static class Program
 		Say("record", "uploaded " + (Time.time - started).ToString("0") + " s later: " + samples.Count / 10 + " samples of 5 positions and 5 rotations, "
 			+ ((JArray)upload[0]).Count + " trick events (" + changes.Substring(2) + ")");
 
-		MainmenuManager.gameMode = 17;
+		MainmenuManager.gameMode = GameMode.quickMulti;
 		Load("Ride");
 		GameObject body = GameObject.Find("Body");
 		Say("replay", "replay bike: rigidbodies left " + body.transform.parent.GetComponentsInChildren<Rigidbody>().Length + " (the ragdoll), controller "

@@ -26,7 +26,7 @@ public class BgMusicController : MonoBehaviour
 	{
         int currentLevel = SceneManager.GetActiveScene().buildIndex;
 
-		if (currentLevel != 0 && currentLevel != 1 && currentLevel != 4 && MainmenuManager.gameMode != 14 && currentLevel != 7 && currentLevel != 8  && currentLevel != 6)
+		if (currentLevel != 0 && currentLevel != 1 && currentLevel != 4 && MainmenuManager.gameMode != GameMode.challenges && currentLevel != 7 && currentLevel != 8  && currentLevel != 6)
 		{
 			if (audioStaticIndex >= this.audioClip.Length)
 			{
@@ -73,7 +73,7 @@ public class BgMusicController : MonoBehaviour
 		this.curruntAudio.clip = this.audioClip[audioStaticIndex];
 		this.curruntAudio.Play();
 		base.Invoke("NextSong", this.curruntAudio.clip.length);
-		if (currentLevel != 0 && currentLevel != 1 && currentLevel != 4 && MainmenuManager.gameMode != 14 && currentLevel != 7 && currentLevel != 8 && currentLevel != 6 && GameObject.Find("PlayList").transform.GetChild(0).gameObject != null)
+		if (currentLevel != 0 && currentLevel != 1 && currentLevel != 4 && MainmenuManager.gameMode != GameMode.challenges && currentLevel != 7 && currentLevel != 8 && currentLevel != 6 && GameObject.Find("PlayList").transform.GetChild(0).gameObject != null)
 		{
 			this.playlistObj = GameObject.Find("PlayList").transform.GetChild(0).gameObject;
 			this.playlistObj.SetActive(true);

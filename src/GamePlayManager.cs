@@ -85,7 +85,7 @@ public class GamePlayManager : MonoBehaviour {
 			countdown.SetActive(true);
 		}
 	}
- if(MainmenuManager.gameMode==14 || MainmenuManager.gameMode ==17 || MainmenuManager.gameMode==18)
+ if(MainmenuManager.gameMode==GameMode.challenges || MainmenuManager.gameMode ==GameMode.quickMulti || MainmenuManager.gameMode==GameMode.verseMulti)
  {
   // These modes turn off the rider and the main camera and canvas, and show the challenger camera
   // instead.
@@ -93,7 +93,7 @@ public class GamePlayManager : MonoBehaviour {
   Challengercam.SetActive(true);
   mainCam.SetActive(false);
   mainCanvas.SetActive(false);
-  if(MainmenuManager.gameMode==14)
+  if(MainmenuManager.gameMode==GameMode.challenges)
   {
   challengerCanvas.SetActive(true);
   }
@@ -118,7 +118,7 @@ if(MainmenuManager.gameMode!=12)
  }
  // xp level
 
- if(MainmenuManager.gameMode<10)
+ if(MainmenuManager.gameMode<GameMode.career)
  {
    // The XP display is only kept for modes 10 and above.
    GameObject.Find("XP").SetActive(false);
@@ -239,7 +239,7 @@ public void DontShowStoppieTut()
 				 StartCoroutine("LoadAfterScore");
 
 		 }
-		 else if(MainmenuManager.gameMode>=10)
+		 else if(MainmenuManager.gameMode>=GameMode.career)
 		 {
        		StartCoroutine("LoadAfterScoreToStory");
 		 }

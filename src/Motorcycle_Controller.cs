@@ -557,7 +557,7 @@ public class Motorcycle_Controller : MonoBehaviour
 		speedFill = GameObject.Find ("speedFill").GetComponent<Image> ();
          healthFill = GameObject.Find ("healthFill").GetComponent<Image> ();
 
-		if (MainmenuManager.gameMode == -1 || ((MainmenuManager.gameMode >= 10 || MainmenuManager.gameMode == 0) && MainmenuManager.gameMode!=13 && MainmenuManager.gameMode!=12)) {
+		if (MainmenuManager.gameMode == -1 || ((MainmenuManager.gameMode >= GameMode.career || MainmenuManager.gameMode == 0) && MainmenuManager.gameMode!=13 && MainmenuManager.gameMode!=12)) {
 			scoreText = GameObject.Find ("ScoreText").GetComponent<Text> ();
 			temScoreText = GameObject.Find ("TempScore").GetComponent<Text> ();
 			scoreText.text = "0";
@@ -567,7 +567,7 @@ public class Motorcycle_Controller : MonoBehaviour
 			lastMapProgress = body.transform.parent.localPosition.x / (float)mapLength;
 			mapProgress = GameObject.Find ("MapProgress").GetComponent<Image> ();
 		}
-		if (MainmenuManager.gameMode >= 10) {
+		if (MainmenuManager.gameMode >= GameMode.career) {
 			xpProgress = GameObject.Find ("XpProgress").GetComponent<Image> ();
 			xpProgress.fillAmount = (float)MainmenuManager.xpPoint / (float)(MainmenuManager.xpLevel * 100);
 		}
@@ -698,7 +698,7 @@ public class Motorcycle_Controller : MonoBehaviour
 						stoppieTempVal = 0;
 					}
 
-					if (MainmenuManager.gameMode >= 10 && MainmenuManager.gameMode != 13) {
+					if (MainmenuManager.gameMode >= GameMode.career && MainmenuManager.gameMode != 13) {
 						stoppieText.text =  string.Empty;
 					}
 				frontWheel.freezeRotation = false;
@@ -707,7 +707,7 @@ public class Motorcycle_Controller : MonoBehaviour
 				lastTrick = -1;
 
 			}
-			if (MainmenuManager.gameMode != 2 && MainmenuManager.gameMode != 13 && MainmenuManager.gameMode<14) {
+			if (MainmenuManager.gameMode != 2 && MainmenuManager.gameMode != 13 && MainmenuManager.gameMode<GameMode.challenges) {
 				if (bodyZRot < 350 && bodyZRot > 250) {
 					if (stoppieStartVal == 0) {
 						if (playerAnimator.GetInteger ("TrickNo") != 6) {
@@ -834,7 +834,7 @@ public class Motorcycle_Controller : MonoBehaviour
 			}
 		}
 		if (crash && !crashed) {
-			if (MainmenuManager.gameMode >= 10 && MainmenuManager.gameMode!=13 && MainmenuManager.rentedBike == 0) {
+			if (MainmenuManager.gameMode >= GameMode.career && MainmenuManager.gameMode!=13 && MainmenuManager.rentedBike == 0) {
 				bikeHealth += healthDecRate;
 				if (bikeHealth > 1)
 					bikeHealth = 1;
@@ -897,8 +897,8 @@ public class Motorcycle_Controller : MonoBehaviour
 					GameObject.Find ("Reward").GetComponent<Text> ().text = "$" + reward;
 					hashString = (longStoppie + cashForSend + MainmenuManager.xpLevel + MainmenuManager.xpPoint + MainmenuManager.gameMode).ToString () + WebServices.secretkey + LoderClass.bikeObj.bikeHealth.ToString (CultureInfo.InvariantCulture) + MainmenuManager.rentedBikeCoupon + MainmenuManager.challengeLongestStoppie + MainmenuManager.gyroValue;
 				}
-				if (MainmenuManager.gameMode >= 10) {
-					if (MainmenuManager.gameMode == 10 || (MainmenuManager.gameMode == 11 && MainmenuManager.challengerScore < score)) {
+				if (MainmenuManager.gameMode >= GameMode.career) {
+					if (MainmenuManager.gameMode == GameMode.career || (MainmenuManager.gameMode == 11 && MainmenuManager.challengerScore < score)) {
 						if (temphighCombo > 0) {
 							tempScore *= temphighCombo;
 							temphighCombo = 0;
@@ -927,7 +927,7 @@ public class Motorcycle_Controller : MonoBehaviour
 						hashString = (score + cashForSend + xpLevelForSend + xpPointForSend + MainmenuManager.gameMode).ToString () + WebServices.secretkey + LoderClass.bikeObj.bikeHealth.ToString (CultureInfo.InvariantCulture) + MainmenuManager.rentedBikeCoupon;
 					}
 				}
-				if (MainmenuManager.gameMode < 10) {
+				if (MainmenuManager.gameMode < GameMode.career) {
 				
 					GameObject.Find ("TottalScoreText").GetComponent<Text> ().text = score.ToString ();
 					GameObject.Find ("BestComboText").GetComponent<Text> ().text = highCombo.ToString ();
@@ -1122,7 +1122,7 @@ public class Motorcycle_Controller : MonoBehaviour
 				burnout_smoke.SetActive (false);
 			}
 
-			if (MainmenuManager.gameMode !=14) {
+			if (MainmenuManager.gameMode !=GameMode.challenges) {
 				if (MainmenuManager.gameMode == -1) {
 					speedFill.fillAmount = rearRB.velocity.x / 30f;
 					if (speedFill.fillAmount > 0.29f) {
@@ -1280,7 +1280,7 @@ public class Motorcycle_Controller : MonoBehaviour
 					temphighCombo = 0;
 				}
 				score += (int)tempScore;
-				if (MainmenuManager.gameMode == -1 || (MainmenuManager.gameMode >= 10 || MainmenuManager.gameMode == 0) && MainmenuManager.gameMode!=13 && MainmenuManager.gameMode!=12)
+				if (MainmenuManager.gameMode == -1 || (MainmenuManager.gameMode >= GameMode.career || MainmenuManager.gameMode == 0) && MainmenuManager.gameMode!=13 && MainmenuManager.gameMode!=12)
 					scoreText.text = score.ToString ();
 				incScore = 0;
 				tempScore = 0;
@@ -1295,7 +1295,7 @@ public class Motorcycle_Controller : MonoBehaviour
 			}
 			tempScore = distScore + (float)(trickToPoint - tempStartPoint) * incScore;
 
-			if (MainmenuManager.gameMode == -1 || (MainmenuManager.gameMode >= 10 || MainmenuManager.gameMode == 0) && MainmenuManager.gameMode!=13 && MainmenuManager.gameMode!=12)
+			if (MainmenuManager.gameMode == -1 || (MainmenuManager.gameMode >= GameMode.career || MainmenuManager.gameMode == 0) && MainmenuManager.gameMode!=13 && MainmenuManager.gameMode!=12)
 				temScoreText.text = ((int)tempScore).ToString ();
 			if (throttleOut > 0 || accelerate) {
 				if (bodyZRot > 10 && bodyZRot < 100 && !onPos) {
@@ -1361,7 +1361,7 @@ public class Motorcycle_Controller : MonoBehaviour
 				hashString = WebServices.Md5Sum (hashString);
 				StartCoroutine (ScoreUpdateNew (longStoppie, hashString));
 			}
-			if (MainmenuManager.gameMode == 10 || (MainmenuManager.gameMode == 11 && MainmenuManager.challengerScore < score)) {
+			if (MainmenuManager.gameMode == GameMode.career || (MainmenuManager.gameMode == 11 && MainmenuManager.challengerScore < score)) {
 				hashString = WebServices.Md5Sum (hashString);
 				StartCoroutine (ScoreUpdate (score, hashString));
 			}

@@ -43,7 +43,7 @@ public class ExtrasTests : GameTest
 		Assert.True(Music.mute);
 		Load("Mainmenu");
 		Assert.False(Music.mute);
-		MainmenuManager.gameMode = 14;
+		MainmenuManager.gameMode = GameMode.challenges;
 		Load("Ride Harbour");
 		Assert.Equal("Menu theme", Music.clip.name);
 		MainmenuManager.gameMode = 0;

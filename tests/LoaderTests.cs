@@ -21,7 +21,7 @@ public class LoaderTests : GameTest
 		SignedIn();
 		MainmenuManager.storyModeBike = 1;
 		BodyTrigger.checkPointFineshed = 200;
-		MainmenuManager.gameMode = 10;
+		MainmenuManager.gameMode = GameMode.career;
 		Load("Ride");
 		LoderClass loader = Loader;
 		Assert.Same(MainmenuManager.bikePurchaseList[1], LoderClass.bikeObj);
@@ -50,19 +50,19 @@ public class LoaderTests : GameTest
 
 		SignedIn();
 		MainmenuManager.storyModeBike = 7;
-		MainmenuManager.gameMode = 10;
+		MainmenuManager.gameMode = GameMode.career;
 		Load("Ride");
 		Assert.Same(MainmenuManager.bikePurchaseList[2], LoderClass.bikeObj);
 		Assert.Equal(2, PlayerPrefs.GetInt("storyModeBike"));
 		MainmenuManager.rentedBike = 1;
 		Load("Ride");
 		Assert.Equal(new[] { 1, 260, 8 }, new[] { LoderClass.bikeObj.bikeTypeNo, LoderClass.bikeObj.bikeSpeed, LoderClass.bikeObj.frameNo });
-		MainmenuManager.gameMode = 16;
+		MainmenuManager.gameMode = GameMode.rent;
 		Load("Ride");
 		Assert.Same(MainmenuManager.bikePurchaseList[2], LoderClass.bikeObj);
 
 		// A challenger's replay: his bike and gear, the intro camera, then the replay.
-		MainmenuManager.gameMode = 14;
+		MainmenuManager.gameMode = GameMode.challenges;
 		MainmenuManager.chalengeComplete = 3;
 		Load("Ride");
 		LoderClass loader = Loader;
@@ -78,7 +78,7 @@ public class LoaderTests : GameTest
 		Assert.False(loader.introCam.activeSelf);
 		Assert.True(GameObject.Find("Body").GetComponent<ReadRecorder>().enabled);
 
-		MainmenuManager.gameMode = 17;
+		MainmenuManager.gameMode = GameMode.quickMulti;
 		Load("Ride");
 		Assert.True(GameObject.Find("Body").GetComponent<ReadRecorder>().enabled);
 		Assert.Null(GameObject.Find("BodyTrigger"));

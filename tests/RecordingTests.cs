@@ -67,7 +67,7 @@ public class RecordingTests : GameTest
 			+ string.Join(",", Enumerable.Range(1, 3).SelectMany(i => Enumerable.Range(0, 10).Select(p => p < 5 ? "{\"x\":" + (i * 10 + p) + ",\"y\":1,\"z\":0}" : "{\"x\":0,\"y\":0,\"z\":" + i + "}"))) + "]]";
 		Assert.Null(new WWW("http://192.168.1.10:8081/test/", Encoding.ASCII.GetBytes(ride), new Dictionary<string, string>()).error);
 
-		MainmenuManager.gameMode = 17;
+		MainmenuManager.gameMode = GameMode.quickMulti;
 		Load("Ride");
 		JsonRecorder recorder = GameObject.Find("Body").GetComponent<JsonRecorder>();
 		Animator rider = recorder.playerAnimator;
