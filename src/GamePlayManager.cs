@@ -401,18 +401,18 @@ public void DontShowStoppieTut()
  {
 	 // Passing true includes inactive children. The result also contains the parent itself, and
 	 // the name check keeps the parent active.
-	 Transform[] gameObjects = parantObject.transform.GetComponentsInChildren<Transform>(true);
+	 Transform[] transforms = parantObject.transform.GetComponentsInChildren<Transform>(true);
 
-	 foreach (Transform gameObject in gameObjects)
+	 foreach (Transform t in transforms)
 	 {
-		 if (gameObject.gameObject.name == activeChildName)
+		 if (t.gameObject.name == activeChildName)
 		 {
-			 gameObject.gameObject.SetActive(true);
+			 t.gameObject.SetActive(true);
 		 }
 		 else
 		 {
-			 if(gameObject.gameObject.name!=parantObject.name)
-			 gameObject.gameObject.SetActive(false);
+			 if(t.gameObject.name!=parantObject.name)
+			 t.gameObject.SetActive(false);
 		 }
 	 }
  }

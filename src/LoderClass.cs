@@ -1054,8 +1054,8 @@ public class LoderClass : MonoBehaviour
     /// <summary>
     /// Chooses the bike source in priority order: challenge preset by completed-challenge count,
     /// then a rented preset, then the owned bike for career and higher modes, then the shop preset
-    /// for quick modes, and finally shop bike 0 for the main menu when no bike is loaded. Enum
-    /// order matters for the &gt;= and &lt;= comparisons.
+    /// for quick modes, and finally shop bike 0 for the main menu when no bike is loaded. The order
+    /// of the GameMode values matters for the &gt;= and &lt;= comparisons.
     /// </summary>
     void Start()
     {
